@@ -1,0 +1,12 @@
+namespace GARRERIA.AccUI.Ledger
+{
+	/// <summary>
+	/// Carries no message or data; only its type identifies the failure.
+	/// </summary>
+	public class ValidDocumentException : System.Exception
+    {
+		public ValidDocumentException()
+        {
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Others;
+using System.Data;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+
+namespace GARRERIA.HRMBusiness.ASM
+{
+    /// <summary>
+    /// Data object for asset classes, which can skip loading its workplace lookup.
+    /// </summary>
+    public class Dm_Hr_Assets_Class : ObjectBase
+    {
+        public Dm_Hr_Assets_Class(GARRERIAMain ftsmain, Boolean isempty, Boolean nodanhmuc)
+            : base(ftsmain, "Dm_Hr_Assets_Class", nodanhmuc)
+        {
+            // With isempty true no rows are queried, though the lookup table is still loaded.
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadOtherDm();
+            LoadFields();
+        }
+
+        public override void LoadFields()
+        {
+            FieldCollection = new List<FieldInfo>();
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_ClassID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Category", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "State", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Rank", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_CalendarID", DbType.String, true));
+        }
+
+        public override void LoadOtherDm()
+        {
+            // With NoDanhmuc set, the workplace lookup is never added to the DataSet.
+            if (!NoDanhmuc)
+            {
+                // Added only once per DataSet, however many times this runs.
+                if (DataSet.Tables.IndexOf("Dm_Hr_WorkPlace") < 0)
+                {
+                    DataTable dtDm_Hr_WorkPlace = GARRERIAMain.TableManager.addTableManager(DataSet, "Dm_Hr_WorkPlace", Constant.TABLE, Constant.SQLSERVER);
+                }
+            }
+        }
+        public override void SetRole()
+        {
+            mMIRORIAFunction = Base.Security.MIRORIAFunctionCollection.CRUD_DM_HR_ASSETS_CLASS;
+        }
+    }
+
+
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Maintenance;
+using GARRERIA.Database;
+using GARRERIA.Share.Systems;
+
+namespace GARRERIA.HRMBusiness.CUS.MELTETIX
+{
+    /// <summary>
+    /// This record is bound to the MELTETIX_Suppliers table, not to a table of its own name.
+    /// </summary>
+    public class MELTETIX_Dm_Services_Type : ObjectBase
+    {
+        public MELTETIX_Dm_Services_Type(GARRERIAMain garreriaMain, bool isEmpty, bool nodanhmuc)
+            : base(garreriaMain, "MELTETIX_Suppliers", nodanhmuc)
+        {
+            if (!isEmpty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+        public override void LoadFields()
+        {
+            this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
+            // Supplier_Name is marked DATA_REAL_KEY and no column is marked DATA_PK, so rows are
+            // identified by name.
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Supplier_Name", DbType.String, (int)Enum_Data.DATA_REAL_KEY));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Supplier_Address", DbType.String, (int)Enum_Data.DATA_NOT_NULL));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Note", DbType.String, (int)Enum_Data.DATA_NONE));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "User_Name", DbType.String, (int)Enum_Data.DATA_NONE));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Update_Date", DbType.DateTime, (int)Enum_Data.DATA_NONE));
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using System.Collections.Generic;
+using System.Data;
+
+namespace GARRERIA.HRMBusiness.Digital
+{
+	/// <summary>
+	/// Các thiết bị số (TechnologySystem)
+	/// </summary>
+	public class Dm_Technology_System : GARRERIA.Base.Classes.ObjectBase
+	{
+		/// <summary>
+		/// Fields are declared before the records are loaded here, while the other constructor
+		/// loads first and declares fields afterwards.
+		/// </summary>
+		public Dm_Technology_System(GARRERIAMain ftsmain) : base(ftsmain, TableName.Dm_TechnologySystem.ToString())
+		{
+			this.LoadFields();
+			LoadData();
+		}
+
+		/// <summary>
+		/// Records load only when isEmpty is false; NoDanhmuc goes to the base and later makes
+		/// LoadOtherDm skip the lookup tables.
+		/// </summary>
+		public Dm_Technology_System(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, TableName.Dm_TechnologySystem.ToString(), NoDanhmuc)
+		{
+			if (isEmpty == false)
+			{
+				this.LoadData();
+			}
+			this.LoadFields();
+		}
+
+		public override void LoadFields()
+		{
+			base.FieldCollection = new List<FieldInfo>();
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "ID", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Code", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Name", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Description", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
+		}
+
+		/// <summary>
+		/// Load các bảng liên quan nếu cần
+		/// </summary>
+		public override void LoadOtherDm()
+		{
+			// With NoDanhmuc set, no lookup table is added to the DataSet.
+			if (NoDanhmuc)
+			{
+				return;
+			}
+
+			// The IndexOf check against -1 keeps a table already in the DataSet from being cloned
+			// again; the returned table is not used, only its presence in the DataSet matters.
+			if (this.DataSet.Tables.IndexOf(TableName.Dm_Warehouse.ToString()) < 0)
+			{
+				// Warehouse is cloned with sys_Structure passed as the second table name.
+				DataTable Warehouse = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.Dm_Warehouse.ToString(), TableName.sys_Structure.ToString(), "");
+			}
+
+			if (this.DataSet.Tables.IndexOf(TableName.sys_Vocabulary.ToString()) < 0)
+			{
+				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
+			}
+		}
+	}
+}

@@ -1,0 +1,88 @@
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using System.Collections.Generic;
+using System.Data;
+
+namespace GARRERIA.HRMBusiness.Digital
+{
+	/// <summary>
+	/// Kho, bãi
+	/// </summary>
+	public class Dm_Warehouse : GARRERIA.Base.Classes.ObjectBase
+	{
+		/// <summary>
+		/// Records load before the fields are declared, unlike the single-argument constructors of
+		/// the other catalogues.
+		/// </summary>
+		public Dm_Warehouse(GARRERIAMain ftsmain) : base(ftsmain, TableName.Dm_Warehouse.ToString())
+		{
+			this.LoadData();
+			this.LoadFields();
+		}
+
+		/// <summary>
+		/// Records load only when isEmpty is true; NoDanhmuc goes to the base and later makes
+		/// LoadOtherDm return without adding lookup tables.
+		/// </summary>
+		public Dm_Warehouse(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, TableName.Dm_Warehouse.ToString(), NoDanhmuc)
+		{
+			if (isEmpty)
+			{
+				this.LoadData();
+			}
+			this.LoadFields();
+		}
+
+		public override void LoadFields()
+		{
+			base.FieldCollection = new List<FieldInfo>();
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Code", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Value", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Description", DbType.String, true));
+			// Type_ID is a string here, though Dm_Valve declares its Type_ID as Int32.
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Type_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Structure_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Parent_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Cap_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "POS", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IPAddress", DbType.String, true));
+			// Port, ID and MaxCount are the only Int32 fields; every other field except IsActive
+			// is a string.
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Port", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "ID", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IdentityCode", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "LocationID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "MaxCount", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "UIConfig", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "CountryCode", DbType.String, true));
+		}
+
+		/// <summary>
+		/// Load các bảng liên quan nếu cần
+		/// </summary>
+		public override void LoadOtherDm()
+		{
+			// With NoDanhmuc set, neither Dm_Country nor sys_Vocabulary is added to the DataSet.
+			if (NoDanhmuc)
+			{
+				return;
+			}
+
+			// Each lookup table is cloned only when the DataSet lacks a table of that name, so
+			// calling this more than once adds nothing new. The returned table is not kept; it
+			// matters only as a table in the DataSet.
+			if (this.DataSet.Tables.IndexOf(TableName.Dm_Country.ToString()) < 0)
+			{
+				DataTable Dm_Country = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.Dm_Country.ToString(), TableName.sys_Structure.ToString(), "");
+			}
+
+			if (this.DataSet.Tables.IndexOf(TableName.sys_Vocabulary.ToString()) < 0)
+			{
+				// sys_Vocabulary is cloned with sys_VocabularyName passed as the second table
+				// name, the same call Dm_Technology_System makes.
+				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
+			}
+		}
+	}
+}

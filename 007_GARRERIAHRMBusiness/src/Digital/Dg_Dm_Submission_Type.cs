@@ -1,0 +1,49 @@
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace GARRERIA.HRMBusiness.Digital
+{
+    /// <summary>
+    /// Submission type reference list, holding ID, name and audit fields.
+    /// </summary>
+    public class Dg_Dm_Submission_Type : ObjectBase
+    {
+        public Dg_Dm_Submission_Type(GARRERIAMain ftsmain)
+            : base(ftsmain, "Dg_Dm_Submission_Type")
+        {
+            this.LoadFields();
+            this.LoadData();
+        }
+
+        /// <summary>
+        /// Data is loaded only when isEmpty is true, and always before the field list is built.
+        /// </summary>
+        public Dg_Dm_Submission_Type(GARRERIAMain ftsmain, bool isEmpty)
+            : base(ftsmain, "Dg_Dm_Submission_Type")
+        {
+            if (isEmpty != false)
+            {
+                this.LoadData();
+            }
+
+            this.LoadFields();
+        }
+
+        #region Cac ham tu dinh nghia
+        public override void LoadFields()
+        {
+            // Replaces any field list set earlier. Only these four columns are described.
+            base.FieldCollection = new List<FieldInfo>();
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SubmissionTypeID", DbType.AnsiString, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SubmissionTypeName", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedBy", DbType.AnsiString, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, false));
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+    public class Dm_MBO_Group : ObjectBase
+    {
+        #region Constructors
+        public Dm_MBO_Group(GARRERIAMain ftsmain)
+            : base(ftsmain, "DM_MBO_GROUP")
+        {
+            LoadData();
+            LoadFields();
+        }
+
+        public Dm_MBO_Group(GARRERIAMain ftsmain, bool isempty, bool NoDanhMuc)
+            : base(ftsmain, "DM_MBO_GROUP", NoDanhMuc)
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        public Dm_MBO_Group(GARRERIAMain ftsmain, DataSet ds)
+            : base(ftsmain, ds, "DM_MBO_GROUP")
+        {
+            LoadFields();
+        }
+        #endregion
+
+        #region Initialization functions
+        //Define Fields
+        public override void LoadFields()
+        {
+            FieldCollection = new List<FieldInfo>();
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Pr_Mbo_Group", DbType.String, true, false));//Pr_Mbo_Group
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Mbo_Group", DbType.String, true, false));//Mbo_Group
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Pr_mbo", DbType.String, true, false));//Pr_mbo
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "TYPE", DbType.String, false, false));//Type
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Note", DbType.String, false, false));//Note
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Modified_Date", DbType.DateTime, false, false));//Modified_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Modified_User", DbType.String, false, false));//Modified_User
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Create_Date", DbType.DateTime, false, false));//Create_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Create_User", DbType.String, false, false));//Create_User
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Time_Stamp", DbType.Binary, false, false));//Time_Stamp
+        }
+
+        #endregion
+
+        #region XS003
+        public override void LoadOtherDm()
+        {
+            if (NoDanhmuc == false)
+            {
+                if (DataSet.Tables.IndexOf("DM_MBO_CLASS") < 2)
+                {
+                    this.GARRERIAMain.TableManager.AddTableRelation(DataSet, "DM_MBO_CLASS", "DM_MBO_GROUP", "PR_MBO");
+                }
+            }
+        }
+
+        public override void CheckBusinessRules()
+        {
+            base.CheckBusinessRules();
+        }
+
+        #endregion
+    }
+}

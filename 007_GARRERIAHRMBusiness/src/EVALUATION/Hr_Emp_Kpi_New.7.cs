@@ -1,0 +1,113 @@
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utilities;
+using GARRERIA.HRMBusiness.PayrollSetting;
+using GARRERIA.HRMBusiness.TempHtml;
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	public partial class Hr_Emp_Kpi_New : GARRERIA.Base.Classes.ObjectBase
+    {
+        public DateTime Day_Start;
+        public DateTime Day_End;
+        public bool isManager;
+        public string Pr_Key;
+        public string Job_Tran_Id;
+        public override void SendMailSync(DataRow RowTransfer, DataRow Row, string TemplateId)
+        {
+            GARRERIA.HRMBusiness.TempHtml.TemplateHtm templateHtm = new GARRERIA.HRMBusiness.TempHtml.Rpt_Evaluation_Kpi_New(base.GARRERIAMain, Row["evaluation_id"]);
+            GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Config_Employee_Step.SendEmailStep(base.GARRERIAMain, RowTransfer, Row, templateHtm, TemplateId, null, null, RowTransfer.Table.Columns.IndexOf("flow_state_id") != -1);
+        }
+        public override void CheckBusinessRules()
+        {
+            base.CheckBusinessRules();
+            if (base.DataSet.Tables.IndexOf("obj_grade") < 0)
+            {
+                DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.CreateTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
+                DataTable dataTable2 = base.DataSet.Tables["obj_grade"];
+                DataColumn[] array = new DataColumn[1];
+                array[0] = base.DataSet.Tables["obj_grade"].Columns["evaluation_id"];
+                dataTable2.PrimaryKey = array;
+            }
+            bool boolean_ = false;
+            try
+            {
+                boolean_ = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue("Update_Line"));
+            }
+            catch
+            {
+            }
+            IEnumerator enumerator = base.DataTable.Rows.GetEnumerator();
+            try
+            {
+                while (enumerator.MoveNext())
+                {
+                    DataRow dataRow2 = (DataRow)enumerator.Current;
+                    if (dataRow2.RowState != DataRowState.Deleted)
+                    {
+                        if (dataRow2["evaluation_state_id"].ToString().Equals("3"))
+                        {
+                            DataRow dataRow = null;
+                            if (boolean_)
+                            {
+                                dataRow = base.DataSet.Tables["obj_grade"].Rows.Find(dataRow2["evaluation_id"]);
+                            }
+                            string logName = string.Concat(DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+                            DataRow dataRow3 = dataRow2;
+                            string columnName = "evaluation_state_id";
+                            string[] array = new string[5];
+                            array[0] = ((dataRow == null) ? string.Empty : dataRow["application_info"]?.ToString());
+                            int num = 1;
+                            decimal pr_key = GARRERIA.Base.Utilities.Functions.GetPr_key(logName, base.GARRERIAMain, "hr_review_manager_log");
+                            array[num] = pr_key.ToString();
+                            array[2] = DateTime.Now.ToString("yyyy");
+                            array[3] = DateTime.Now.ToString("MM");
+                            array[4] = DateTime.Now.ToString("dd");
+                            dataRow3[columnName] = string.Concat(array);
+                        }
+                    }
+
+                }
+            }
+            finally
+            {
+                IDisposable disposable = enumerator as IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
+        }
+        public DataTable CountAllData()
+        {
+            try
+            {
+                Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue("EvaluationData"));
+            }
+            catch
+            {
+            }
+            string text = ("SELECT count(e.evaluation_state_id) as 'Tong', " + (("   COUNT(CASE WHEN e.evaluation_state_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + "' THEN e.evaluation_state_id END) 'Huy', ") + ("   COUNT(CASE WHEN e.evaluation_state_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.WITHDRAW + "' THEN e.evaluation_state_id END) 'CanThayDoi', ") + ("   COUNT(CASE WHEN e.evaluation_state_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT + "' THEN e.evaluation_state_id END) 'ChuaNop' ") + "    FROM Hr_Appraisals e " + "WHERE 1 = 1 AND e.tran_date >= '" + GARRERIA.Base.Utilities.Functions.ParseDate(Day_Start) + "' and e.tran_date <= '" + GARRERIA.Base.Utilities.Functions.ParseDate(Day_End) + "' " + "AND substring(e.employee_id,5,length(e.employee_id))=@sys_parent_record_id AND e.parent_id = @parent_record_id " + "    AND NOT exists (select 1 from Hr_Appraisals  where transfer_to_id = e.record_id and employee_id = @parent_record_id ) AND NOT exists (select 1 from Hr_Appraisals where transfer_by_id = e.record_id and employee_id = @parent_record_id)")) + Job_Tran_Id.Replace("'", "''") + " ORDER BY e.evaluation_id DESC";
+            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "sys_parent_record_id", DbType.String, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId);
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "parent_record_id", DbType.String, ((GARRERIAMainBase)base.GARRERIAMain).GetSysVariable("sys_parent_record_id"));
+            return ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "b_lookups_grade");
+        }
+        public void LoadData_All_EvaluationKpi_Emp()
+        {
+            isManager = true;
+            ListEmpUnenvaluated(base.DataSet);
+            string selectCommand = "SELECT * " + ("FROM hr_appraisals A WHERE A.app_type_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + "' ") + ("AS evaluation_state_name " + string.Format("WHERE {0} ", string.IsNullOrEmpty(Pr_Key) ? "CONVERT(REPLACE(EmployeeList,'.','')+95, CHAR(20))=@sys_parent_record_id" : ("CONVERT(A." + Pr_Key + ", CHAR(20))=@sys_parent_record_id")) + "AND tran_date BETWEEN @tran_date_day_start AND @tran_date_day_end ") + "ORDER BY evaluation_date DESC LIMIT 100000";
+            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(selectCommand);
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "tran_date_day_start", DbType.DateTime, Day_Start);
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "tran_date_day_end", DbType.DateTime, Day_End);
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "sys_parent_record_id", DbType.String, string.Join(",", (from m in base.DataSet.Tables["hr_appraisals"].AsEnumerable()
+                                                                                                                                        select m["employee_id"])));
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
+            base.DataTable = base.DataSet.Tables[base.TableName];
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using GARRERIA.Base.Administration;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.Global.Constants;
+using GARRERIA.Global.Constants.SEARCH;
+using GARRERIA.Base.Resource;
+using GARRERIA.Base.Systems.ReportService;
+using GARRERIA.Base.Utilities;
+using GARRERIA.Base.Wraps;
+using GARRERIA.Global.Constants.ObjectValues;
+using GARRERIA.Tools.Classes;
+using GARRERIA.Tools.Utilities;
+using System.Data;
+using System.Data.Common;
+using GARRERIA.ShareBusiness;
+
+namespace GARRERIA.HRMBusiness.HIS
+{
+    public class His_Transaction_Team : ObjectBase
+    {
+        public DateTime dayStart;
+        public DateTime dayEnd;
+        public string Employee_Id;
+        public string Type_Rate;
+
+        public override void LoadFields()
+        {
+
+            FieldCollection = new List<FieldInfo>();
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "DepartmentId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "DepartmentName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Num_Trans", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "first_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "last_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Name_Employee", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Name_Department", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "TeamId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "TeamName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "completedDate", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "CenterId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "CenterName", DbType.String, false));
+        }
+
+        public override void LoadOtherDm()
+        {
+            if (!NoDanhmuc)
+            {
+                if (DataSet.Tables.IndexOf("DEPARTMENT") < 0)
+                {
+                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "DEPARTMENT", "DepartmentId:DepartmentName", "");
+                }
+
+                if (DataSet.Tables.IndexOf("EMPLOYEE") < 0)
+                {
+                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "EMPLOYEE", "Employee_Id:last_Name+first_Name", "");
+                }
+
+                if (DataSet.Tables.IndexOf("EMPLOYEE_TEAM") < 0)
+                {
+                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "EMPLOYEE_TEAM", "TeamId=Employee_Id:TeamName=last_Name+first_Name", "");
+                }
+
+                if (DataSet.Tables.IndexOf("HIS_CENTER") < 0)
+                {
+                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "HIS_CENTER", "CenterId:CenterName", "");
+                }
+                 
+            }
+        }
+
+        public override void LoadData()
+        {
+            string sqlSelectCommand = @"exec HIS_Transaction_Team ?,?";
+            if (!string.IsNullOrEmpty(Condittion))
+            {
+                sqlSelectCommand = Utility.ConcatString(sqlSelectCommand, @" and ", Condittion);
+            }
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlSelectCommand);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "completedDate", DbType.DateTime, dayStart);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "CompletedDateEnd", DbType.DateTime, dayEnd);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            DataTable = DataSet.Tables[TableName];
+        }
+
+    }
+
+}

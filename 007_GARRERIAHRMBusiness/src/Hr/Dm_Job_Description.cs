@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using GARRERIA.Base.Classes;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.Common;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Security;
+using GARRERIA.Global.Security;
+using GARRERIA.Global.Systems;
+using GARRERIA.HRMBusiness.Hrm_Job;
+using GARRERIA.Global.MessageFilter;
+namespace GARRERIA.HRMBusiness.HR
+{
+    /// <summary>
+    /// Class Dm_Job_Description
+    /// </summary>
+    public class Dm_Job_Description : ObjectBase
+    {
+        /// <summary>
+        /// Construct Dm_Job_Description
+        /// </summary>
+        /// <param name="ftsmain">GARRERIAMain</param>
+        public Dm_Job_Description(GARRERIAMain ftsmain)
+            : base(ftsmain, TableName.DM_JOB_DESCRIPTION)
+        {
+            LoadData();
+            LoadFields();
+        }
+        public Dm_Job_Description(GARRERIAMain ftsmain, bool isempty)
+            : base(ftsmain, TableName.DM_JOB_DESCRIPTION)
+        {
+            if (!isempty)
+                LoadData();
+            LoadFields();
+
+        }
+        /// <summary>
+        /// Load thong tin tat ca fields cua Dm_Job_Description
+        /// </summary>
+        public override void LoadFields()
+        {
+            // A new list replaces any earlier one, so repeated calls do not stack duplicate
+            // fields.
+            FieldCollection = new List<FieldInfo>();
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.JOB_CODE, DbType.String, Convert.ToInt32(ColumnSizeName.COUNT_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.DESCRIPTION, DbType.String, Convert.ToInt32(ColumnSizeName.COUNTRY_CODE_COl_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.MAIN_RESPONSIBILITIES, DbType.String, Convert.ToInt32(ColumnSizeName.CURRENCY_CODE_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RESPONSIBILITIES, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_5_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.CLAUSE, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_5_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.USER_CODE, DbType.String, Convert.ToInt32(ColumnSizeName.USER_CODE_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.REMARKS, DbType.String, Convert.ToInt32(ColumnSizeName.COUNT_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.LAST_UPD_DATE, DbType.DateTime, Convert.ToInt32(ColumnSizeName.LAST_UPD_DATE_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.HID_RECORD_COL, DbType.Int32, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RECORD_STATUS, DbType.String, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
+            // The list is wrapped in commas on both sides so a lookup of ",NAME," matches whole
+            // field names only, not part of a longer name.
+            ExcludedFieldList = "," + F.CLAUSE + ",";
+        }
+        /// <summary>
+        /// Load thong tin Dm_Job_Description
+        /// </summary>
+        public override void LoadData()
+        {
+            string sqlstring = "SELECT * FROM Dm_Job_Description ";
+
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
+            // Existing rows are cleared before the reload, so LoadDataSet does not append a second
+            // copy of every record.
+            if (DataTable != null)
+                DataTable.Clear();
+
+            // The table is filled by name into the shared DataSet; DataTable is not reassigned
+            // here, unlike LoadEmptyData and LoadDataByID.
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
+        }
+        /// <summary>
+        /// Load thong tin empty cua Dm_Job_Description
+        /// </summary>
+        public override void LoadEmptyData()
+        {
+            // In SQL a comparison with NULL is never true, so this query returns no rows but still
+            // gives the table its column schema.
+            string sqlstring = @" SELECT * FROM Dm_Job_Description WHERE JOB_CODE=NULL ";
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
+            if (DataTable != null)
+                DataTable.Clear();
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
+            // DataTable is pointed at the table in the DataSet, which may have been created by
+            // this load.
+            DataTable = DataSet.Tables[TableName];
+            // Lookup tables are loaded even when there are no records, so related fields can still
+            // be resolved.
+            LoadOtherDm();
+        }
+        /// <summary>
+        /// Load thong tin Dm_Job_Description theo id
+        /// </summary>
+        /// <param name="idvalue">Giá trị id</param>
+        public override void LoadDataByID(object idvalue)
+        {
+            // The id value is passed as a parameter rather than written into the SQL text; only
+            // the IdField column name is joined into the string.
+            string sqlstring = "SELECT * FROM Dm_Job_Description WHERE " + IdField + "=" + GARRERIAMain.GetValueMarkForSqlStringCommand(IdField);
+
+            if (DataTable != null)
+                DataTable.Clear();
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
+            // The parameter name and type come from IdField and IdFieldType, so they must match
+            // the placeholder that GetValueMarkForSqlStringCommand produced.
+            GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
+            DataTable = DataSet.Tables[TableName];
+
+            // Lookups are loaded after the record so the single row can be shown with its related
+            // tables.
+            LoadOtherDm();
+        }
+
+        /// <summary>
+        /// Load thong tin các table phụ Dm_Job_Description
+        /// </summary>
+        public override void LoadOtherDm()
+        {
+            if (DataSet.Tables.IndexOf(TableName.HR_ORGANIZATION_TABLE) < 0)
+            {
+                // A copy of the shared organization table is added, so changes in this DataSet do
+                // not reach GARRERIAMain's own table, and a DataTable cannot belong to two
+                // DataSets.
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            }
+
+            if (DataSet.Tables.IndexOf(TableName.HR_JOB_LEVEL_TABLE) < 0)
+            {
+                // Only the empty structure of the job-level table is loaded; no rows are read.
+                DataTable pr = GARRERIAMain.TableManager.LoadEmptyDataTable(DataSet, TableName.HR_JOB_LEVEL_TABLE, TableName.HR_MODULE, F.ALL);
+            }
+        }
+
+        /// <summary>
+        /// Xác định rules security
+        /// </summary>
+        public override void SetRole()
+        {
+            // The security mode decides which field is set: mMIRORIAFunction under the new check,
+            // GARRERIAFunction otherwise.
+            if (GARRERIAMain.IsCheckSecurityNew)
+                mMIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunctionCollection.CRUD_DM_JOB_DESCRIPTION;
+            else
+                GARRERIAFunction = GARRERIA.Base.Security.GARRERIAFunctionCollection.DM_JOB_DESCRIPTION;
+        }
+    }
+}

@@ -1,0 +1,52 @@
+#pragma warning disable CS0108, CS1591
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Enums;
+using GARRERIA.Base.Systems;
+using GARRERIA.ShareBusiness.Base;
+using System;
+
+namespace GARRERIA.HRMBusiness.HR
+{
+    public partial class Hr_Employee_Priority : ObjectBase
+    {
+        public bool isShowNew = false;
+        public string URL;
+        public string mOrganizationFilter;
+        private string mInternalValue;
+        public DateTime Start;
+        public DateTime End;
+        public string Pr_Organization_Id;
+        public string Group_Position_Id;
+        public bool IsManage;
+        public string employee_id;
+        public DateTime Day_Start;
+        public DateTime Day_End;
+        public string Status;
+        public bool IsApprovalWeb;
+        public string Position_Id_Search;
+        public string Organization_Id_Search;
+        public string ListPrKey;
+        public string Job_Tran_Id;
+        public string Step_Employee_Id;
+        public string Datefilter;
+        public bool diff_cancel;
+        public bool diff_approved;
+        public int IsShowByStep;
+        public int IsNotShowByStep;
+
+        /// <summary>
+        /// Builds the object in a fixed order: organization filter first, then records, then field
+        /// definitions.
+        /// </summary>
+        public Hr_Employee_Priority(GARRERIAMain ftsmain): base(ftsmain, MainDomainName.FTSHRM)
+        {
+            // Assigned before LoadData is called, so the filter is already set on this instance
+            // when loading runs; moving this line after LoadData would leave it null during
+            // loading.
+            this.mOrganizationFilter = this.GetOrganizationFilter();
+            this.LoadData();
+            this.LoadFields();
+        }
+    }
+}
+#pragma warning restore CS0108, CS1591

@@ -1,0 +1,28 @@
+using DevExpress.DataProcessing;
+using DevExpress.Utils;
+using DevExpress.XtraReports.UI;
+using DevExpress.Xpo;
+using GARRERIA.Base.Classes;
+using GARRERIA.Global.BaseObjects.sAdmin;
+using GARRERIA.HRM.Shared.Business.sLog;
+using GARRERIA.HRMBusiness.TADataHubManagement;
+using GARRERIA.Share.Shared.Business.sAdmin;
+using GARRERIA.Tools;
+using GARRERIA.Tools.Classes;
+using GARRERIA.Tools.Entities;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
+using Microsoft.Practices.ObjectBuilder2;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting.Lifetime;
+
+namespace GARRERIA.HRMBusiness.JobOfferManagement {
+    public partial class Job_Tran_Config : GARRERIA.Base.Classes.ObjectBase {
+
+    }
+    
+
+
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Security;
+
+using System.Data;
+using System.Windows.Forms;
+using System.Windows;
+
+using System.Data.SqlClient;
+using GARRERIA.ShareBusiness.ArticleManagement;
+using GARRERIA.HRMBusiness.ProductionManagement;
+using GARRERIA.HRMBusiness.CatalogueManagement;
+
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using GARRERIA.ShareBusiness.SupplierWarranty;
+
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+    public class Job_Transaction : ObjectBase
+    {
+        #region Khoi tao
+        public Job_Transaction(GARRERIAMain ftsmain)
+            : base(ftsmain, StaticObject.Constant.Keys.C618_Job_Transaction)
+        {
+            // LoadData runs before LoadFields, so the base class loads rows before FieldCollection
+            // is built; anything in loading that reads FieldCollection would see it unset here.
+            LoadData();
+            LoadFields();
+        }
+
+        /// <summary>
+        /// Passing true for isempty skips LoadData, so the object starts with field definitions and
+        /// no rows, which suits callers that only need the schema or will add a new offer.
+        /// </summary>
+        public Job_Transaction(GARRERIAMain ftsmain, Boolean isempty)
+            : base(ftsmain, StaticObject.Constant.Keys.C618_Job_Transaction)
+        {
+            if (isempty == false) LoadData();
+            LoadFields();
+        }
+
+        /// <summary>
+        /// Same as the two-argument form, but nodanhmuc is passed through to the base constructor,
+        /// which decides what it changes there.
+        /// </summary>
+        public Job_Transaction(GARRERIAMain ftsmain, Boolean isempty, Boolean nodanhmuc)
+            : base(ftsmain, StaticObject.Constant.Keys.C618_Job_Transaction, nodanhmuc)
+        {
+            if (isempty == false) LoadData();
+            LoadFields();
+        }
+        #endregion
+
+        #region Phan quyen
+        /// <summary>
+        /// This object grants no functions of its own; access to job offers is not controlled
+        /// through this role.
+        /// </summary>
+        public override void SetRole()
+        {
+            mMIRORIAFunction = MIRORIAFunctionCollection.MIRORIA_NOT_PERMISSION;
+        }
+        #endregion
+
+        #region Mo rong chuc nang bat buoc
+        /// <summary>
+        /// Rebuilds FieldCollection from scratch on every call, so calling it twice never
+        /// duplicates entries. Each entry maps one column of TableName to its DbType and size; the
+        /// size is the length limit for strings and a display width for numbers.
+        /// </summary>
+        public override void LoadFields()
+        {
+            FieldCollection = new List<FieldInfo>();
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JobOfferID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Title", DbType.String, 500));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Leader", DbType.Boolean, 1));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JobCategoryID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SalaryMin", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SalaryMax", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeJob_Salary", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ProvinceID", DbType.String, 50));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DistrictID", DbType.String, 50));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NoRequirementExperience", DbType.Boolean, 1));
+            // Free-text columns take the provider's maximum lengths from MaxFieldLength, so their
+            // limits follow that class and not a fixed number here.
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ExperienceIndustry", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ExperienceOther", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DescriptionJob", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NotNeedDescriptionJob", DbType.Boolean, 1));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Benefit", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Requirement", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeRolelID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateLevelID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeOfExperience", DbType.Int32, 11));
+            // Stored as Single so a fractional amount such as 1.5 can be kept;
+            // UnitOfExperienceRequired below gives the unit it is counted in.
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NumberOfExperienceRequired", DbType.Single, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UnitOfExperienceRequired", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SkillRequired", DbType.Int32, 11));
+            // DateTime fields get no size argument, so the length comes from CreateFieldInfo's
+            // default.
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DateOfRelease", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LastDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ExpireDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JobDescription", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_NVARCHAR));
+            // DescriptionSalary uses the big-text maximum rather than the varchar or nvarchar one
+            // used by the other long text fields.
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DescriptionSalary", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_BIGTEXT));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CreatedDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CreatedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ModifiedDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ModifiedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NoRequirementProvince", DbType.Boolean, 1));
+            // ProbationarySalary is the only Int32 field with no size given, unlike SalaryMin and
+            // SalaryMax, so its width also comes from the default.
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ProbationarySalary", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Sex", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolField", DbType.String, 200));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolLevel", DbType.String, 200));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LanguageLevelID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LanguageTypeID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PriorCandidateSex", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateAgeMin", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateAgeMax", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HigherEducationID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FaculityID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CityID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IndustryID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PriotyCandidateTypeID", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OtherReport", DbType.String, 250));
+            // The key is listed in FieldCollection so it is read and shown, but naming it here
+            // keeps edits from writing it back; a second excluded field would need to go into this
+            // same string.
+            ExcludedFieldList = "JobOfferID";
+        }
+
+        #endregion Mo rong chuc nang bat buoc
+    }
+}

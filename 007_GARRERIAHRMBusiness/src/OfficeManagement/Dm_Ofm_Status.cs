@@ -1,0 +1,145 @@
+using System;
+using System.Linq;
+using System.Text;
+using GARRERIA.Base.Systems;
+using System.Data;
+
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+    /// <summary>
+    /// Fixed code lists for office-management screens; each method builds a new DataTable on every
+    /// call, so callers may change the result freely.
+    /// </summary>
+    public static class Dm_Ofm_Status
+    {
+        /// <summary>
+        /// These fields are public and not readonly, so any assignment changes the ids and names
+        /// every later table is built from.
+        /// </summary>
+        public static string Wait = "Wait";
+        public static string Approve = "Approve";
+        public static string Reject = "Reject";
+        public static string Process = "Process";
+        public static string Complete = "Complete";
+        public static string Offer = "Offer";
+        public static string Agree = "Agree";
+        public static string Disagree = "Disagree";
+        public static string Assign = "Assign";
+        public static string Meeting_Room = "Meeting_Room";
+        public static string Meeting_Online = "Meeting_Online";
+        public static string Personal_Work = "Personal_Work";
+        public static string Company_Events = "Company_Events";
+        public static string Meeting_Guest_Room = "Meeting_Guest_Room";
+        public static string Public = "Public";
+        public static string Hide = "Hide";
+        /// <summary>
+        /// StatusId is the primary key; the rows are added before the key is set, so the ids must
+        /// stay distinct.
+        /// </summary>
+        public static DataTable GetStatus()
+        {
+            DataTable dataTable = new DataTable("Status");
+            DataColumn dataColumnStatus = new DataColumn("StatusId", System.Type.GetType("System.String"));
+            dataTable.Columns.Add(dataColumnStatus);
+            dataColumnStatus = new DataColumn("StatusName", System.Type.GetType("System.String"));
+            dataTable.Columns.Add(dataColumnStatus);
+
+            DataRow dr = dataTable.NewRow();
+            // The id here is "Wait_01" while the name is "Wait"; code that matches on StatusId
+            // must use "Wait_01", not Dm_Ofm_Status.Wait.
+            dr["StatusId"] = "Wait_01";
+            dr["StatusName"] = Dm_Ofm_Status.Wait;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Approve";
+            dr["StatusName"] = Dm_Ofm_Status.Approve;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Reject";
+            dr["StatusName"] = Dm_Ofm_Status.Reject;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Process";
+            dr["StatusName"] = Dm_Ofm_Status.Process;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            // As with Wait, the id "Complete_06" differs from the name "Complete".
+            dr["StatusId"] = "Complete_06";
+            dr["StatusName"] = Dm_Ofm_Status.Complete;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Offer";
+            dr["StatusName"] = Dm_Ofm_Status.Offer;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Agree";
+            dr["StatusName"] = Dm_Ofm_Status.Agree;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Disagree";
+            dr["StatusName"] = Dm_Ofm_Status.Disagree;
+            dataTable.Rows.Add(dr);
+
+            dr = dataTable.NewRow();
+            dr["StatusId"] = "Assign";
+            dr["StatusName"] = Dm_Ofm_Status.Assign;
+            dataTable.Rows.Add(dr);
+
+
+            // Marks every row Unchanged, so a later GetChanges on this table sees none of these
+            // fixed rows as new.
+            dataTable.AcceptChanges();
+
+            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["StatusId"] };
+            return dataTable;
+        }
+
+        /// <summary>
+        /// Id and Name are the same value for both rows, and no primary key is set, unlike
+        /// GetStatus.
+        /// </summary>
+        public static DataTable Dm_Status()
+        {
+            DataTable dataTable = new DataTable("Dm_Status");
+            DataColumn dataColumnId = dataTable.Columns.Add("Id", typeof(System.String));
+            DataColumn dataColumnName = dataTable.Columns.Add("Name", typeof(System.String));
+
+            dataTable.Rows.Add(Dm_Ofm_Status.Public, Dm_Ofm_Status.Public);
+            dataTable.Rows.Add(Dm_Ofm_Status.Hide, Dm_Ofm_Status.Hide);
+
+
+            return dataTable;
+        }
+
+        /// <summary>
+        /// Names are localized through the resource manager; the Vietnamese text is the fallback
+        /// passed with each key.
+        /// </summary>
+        public static DataTable Dm_Meeting_Type(GARRERIAMain garreriaMain)
+        {
+            DataTable dataTable = new DataTable("Dm_Meeting_Type");
+            DataColumn dataColumnId = dataTable.Columns.Add("Id", typeof(System.String));
+            DataColumn dataColumnName = dataTable.Columns.Add("Name", typeof(System.String));
+
+            // The resource key is table name + "Name" + id, e.g.
+            // "Dm_Meeting_TypeNameMeeting_Room"; renaming the table or an id changes the key that
+            // must exist in resources.
+            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Room, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Room), "Cuộc họp tại phòng"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Online, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Online), "Cuộc họp online"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Personal_Work, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Personal_Work), "Công việc cá nhân"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Company_Events, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Company_Events), "Sự kiện công ty"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Guest_Room, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Guest_Room), "Cuộc họp tại phòng khách"));
+
+
+            return dataTable;
+        }
+    }
+
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Data;
+using System.Linq;
+using GARRERIA.Base.Classes;
+
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+	public partial class Ofm_Meeting_Room_Register : ObjectBase
+	{
+		/// <summary>
+		/// The loop body runs once, with num 1977, so each row gets two slots: minute 0 and minute
+		/// 30.
+		/// </summary>
+		private void FillDaySlots(DataRow row, DataTable registerTable, string meetingRoomNo, DateTime date)
+		{
+			for (int num = 1977; num < 1979; num += 2)
+			{
+				FillSlot(row, registerTable, meetingRoomNo, date, num, 0);
+				FillSlot(row, registerTable, meetingRoomNo, date, num, 30);
+			}
+		}
+
+		private void FillSlot(DataRow row, DataTable registerTable, string meetingRoomNo, DateTime date, int power, int mintminute)
+		{
+			string arg = ((mintminute == 0) ? ("." ?? "") : ("_30" ?? ""));
+			string text = string.Format("D{0}_Start_Time{1}", power, arg);
+			string text2 = string.Format("D{0}_End_Time{1}", power, arg);
+			string text3 = string.Format("D{0}_Note{1}", power, arg);
+			// power is an hour offset from date, so the slot starts at date + power hours +
+			// mintminute minutes.
+			DateTime slotStart = date.AddHours((double)power).AddMinutes((double)mintminute);
+			DateTime slotEnd = slotStart.AddMinutes(30.0);
+			// A booking covers the slot when Start_Time <= slotStart < End_Time. A booking ending
+			// exactly at slotStart is excluded. A null Start_Time or End_Time throws at .Value.
+			// The query is lazy and re-runs on each Any or First.
+			EnumerableRowCollection<DataRow> enumerableRowCollection = from g in registerTable.AsEnumerable()
+			where g.Field<DateTime?>("Start_Time").Value <= slotStart && g.Field<DateTime?>("End_Time").Value > slotStart
+			select g;
+			if (enumerableRowCollection.Any())
+			{
+				// A booking in the requested room wins. Otherwise the first covering booking from
+				// any room is used.
+				DataRow dataRow = (from d in enumerableRowCollection
+				where d.Field<string>("Meeting_Room_No") == meetingRoomNo
+				select d).FirstOrDefault() ?? enumerableRowCollection.First();
+				string text4 = dataRow["Result_Status"].ToString();
+				string text5 = dataRow["Meeting_Room_Register_No"].ToString();
+				// The register number goes into the Note-named column, and the built text into the
+				// End_Time-named column.
+				row[text3] = dataRow["Meeting_Room_Register_No"];
+				row[text] = text4;
+				string text6 = string.Concat("REGISTER", dataRow["Meeting_Title"].ToString(), ")");
+				text6 = string.Concat(text6, " / ", dataRow["Requester_Name"].ToString(), ")");
+				string[] array = new string[6];
+				array[0] = text6;
+				array[1] = "(";
+				array[2] = Convert.ToDateTime(dataRow["Start_Time"]).ToString("yyyyMMdd HH:mm");
+				array[3] = " ~ ";
+				array[4] = Convert.ToDateTime(dataRow["End_Time"]).ToString("yyyyMMdd HH:mm");
+				array[5] = ")";
+				text6 = string.Concat(array);
+				if (!string.IsNullOrWhiteSpace(dataRow["Remark"].ToString()))
+				{
+					text6 = string.Concat(text6, " / ", dataRow["Remark"].ToString(), ")");
+				}
+				if (!string.IsNullOrWhiteSpace(dataRow["Participant"].ToString()))
+				{
+					text6 = string.Concat(text6, " / ", dataRow["Participant"].ToString(), ")");
+				}
+				if (!string.IsNullOrWhiteSpace(dataRow["Supplement_Note"].ToString()))
+				{
+					text6 = string.Concat(text6, "\r", dataRow["Supplement_Note"].ToString());
+				}
+				row[text2] = text6;
+			}
+			else
+			{
+				// A free slot leaves the Note-named column unchanged.
+				row[text] = "N";
+				row[text2] = "";
+			}
+		}
+	}
+}

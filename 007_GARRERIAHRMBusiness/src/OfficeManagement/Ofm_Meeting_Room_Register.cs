@@ -1,0 +1,46 @@
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.ShareBusiness.Global;
+using GARRERIA.Tools.DataAccess;
+using System;
+
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+    public partial class Ofm_Meeting_Room_Register : ObjectBase
+    {
+        public DateTime Start;
+        public DateTime End;
+        public bool isnew2022;
+        public bool isFilterType;
+		public string TypeList;
+		public string BDH_Employee_Id;
+		public string Creater_Id;
+		public bool isPrOrgFilter;
+		public int isUseApprove;
+        public string list_child_Org_Id;
+        public string ROOM_ID;
+
+        public string statusRoom;
+
+        public bool diff_cancel;
+        public bool diff_approved;
+        public int IsShowByStep;
+        public int IsNotShowByStep;
+
+        public string status;
+
+        public string Job_Tran_Id;
+
+		/// <summary>
+		/// The table identity is fixed here and handed to ObjectBase, so callers only pass the main
+		/// context.
+		/// </summary>
+		public Ofm_Meeting_Room_Register(GARRERIAMain ftsmain) : base(ftsmain, GARRERIAConstant.TableInfos.Ofm_Meeting_Room_Register)
+        {
+            // Data is loaded before fields, and both run in the constructor, so every new instance
+            // starts populated from the Ofm_Meeting_Room_Register table.
+            LoadData();
+            LoadFields();
+        }
+    }
+}

@@ -1,0 +1,324 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Linq;
+
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.DataClasses;
+using GARRERIA.Base.Classes;
+using GARRERIA.Tools;
+using GARRERIA.HRMBusiness.PR;
+using RestSharp.Extensions;
+using DevExpress.XtraPrinting;
+
+namespace GARRERIA.HRMBusiness.PIT
+{
+    public partial class Pr_Pit_Detail : ObjectBase
+    {
+        /// <summary>
+        /// Returns the rate to the second currency in force on effective_date; 1 when foreign
+        /// currency is off or no row matches.
+        /// </summary>
+        public decimal GetExchangeRate(DateTime effective_date)
+        {
+            decimal rate = 1;
+            if (GARRERIAMain.UseForeignCurrency)
+            {
+                string sql = @"select FROM_CURRENCY
+                                    , TO_CURRENCY
+                                    , RATE
+                                    , EFFECTIVE_DATE 
+                                    , CONVERT(NVARCHAR(30) ,EFFECTIVE_DATE,112) + '#' + FROM_CURRENCY + '#' + TO_CURRENCY AS CURRENCY 
+                                from 
+                                    SYS_Conversion 
+								where TO_CURRENCY =@TO_CURRENCY and EFFECTIVE_DATE<=@EFFECTIVE_DATE
+								";
+
+                DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                // Only TO_CURRENCY is filtered; rows from any FROM_CURRENCY into the second
+                // currency all qualify.
+                GARRERIAMain.DbMain.AddInParameter(cmd, "TO_CURRENCY", DbType.String, GARRERIAMain.SecondCurrency);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "EFFECTIVE_DATE", DbType.DateTime, effective_date);
+                using (IDataReader reader = GARRERIAMain.DbMain.ExecuteReader(cmd))
+                {
+                    // The query has no ORDER BY, so the rate kept is from whichever matching row
+                    // the reader returns last, not necessarily the latest EFFECTIVE_DATE.
+                    while (reader.Read())
+                    {
+                        rate = reader.GetDecimal(reader.GetOrdinal("RATE"));
+                    }
+                }
+
+            }
+            return rate;
+        }
+
+        /// <summary>
+        /// Returns true when the lock table has no rows or its first row's PR_SA_LOCK_TYPE_ID is 0,
+        /// and false when the type is nonzero. Any exception, including a lock object that was
+        /// never loaded, also yields false.
+        /// </summary>
+        public bool Check_LockData()
+        {
+            try
+            {
+                bool isLockData = true;
+                if (c4a841666063bdbbc31903bdc2b737e2f.DataTable.Rows.Count == 0)
+                {
+                    isLockData = true;
+                }
+                else if (Convert.ToInt16(c4a841666063bdbbc31903bdc2b737e2f.GetValue(0, "PR_SA_LOCK_TYPE_ID")) == 0)
+                {
+                    isLockData = true;
+                }
+                else
+                {
+                    isLockData = false;
+                }
+                return isLockData;
+            }
+            catch
+            {
+                return false;
+            }
+
+        }
+
+        /// <summary>
+        /// Builds a new row with defaults for every bound column except TABLE_RESOURCE, adds it to
+        /// DataTable and returns it.
+        /// </summary>
+        public override DataRow AddNew()
+        {
+            try
+            {
+                DataRow dataRow = DataTable.NewRow();
+                bool IsSysDate = false;
+                foreach (FieldInfo objField in FieldCollection)
+                {
+                    if (objField.FieldName != "TABLE_RESOURCE")
+                    {
+                        if (objField.IsBound)
+                        {
+                            // The id column gets a fresh Guid when its type is Guid, otherwise an
+                            // id from GetNewID; either way the later string-id fallback is
+                            // skipped.
+                            if (objField.FieldName == this.IdField)
+                            {
+                                if ((objField.FieldType).ToString() == "System.Guid")
+                                {
+                                    dataRow[objField.FieldName] = Guid.NewGuid();
+                                }
+                                else
+                                {
+                                    dataRow[objField.FieldName] = GARRERIA.Base.Functions.GUIFunctions.GetNewID(this.TableName, this.GARRERIAMain);
+                                }
+                                IsSysDate = true;
+                            }
+                            else if (objField.FieldName == "USER_ID")
+                            {
+                                dataRow[objField.FieldName] = GARRERIAMain.UserInfo.UserID;
+                            }
+                            else if (objField.FieldName == "ACTIVED")
+                            {
+                                dataRow[objField.FieldName] = (bool)true;
+                            }
+                            else if (objField.FieldName == "ORDERS")
+                            {
+                                // ORDERS continues after the current last order, e.g. last order 7
+                                // gives 8.
+                                dataRow[objField.FieldName] = this.GetLastOrder() + 1;
+                            }
+                            else if (!objField.AllowDbNull)
+                            {
+                                if ((objField.FieldType).ToString() == "System.String")
+                                {
+                                    dataRow[objField.FieldName] = string.Empty;
+                                }
+                                else if ((objField.FieldType).ToString() == "System.DateTime")
+                                {
+                                    dataRow[objField.FieldName] = GARRERIAMain.WorkingDay;
+                                }
+                                else
+                                {
+                                    dataRow[objField.FieldName] = 0;
+                                }
+                            }
+                            // A registered default overrides every value set above for the same
+                            // column, including the generated id.
+                            if (this.DefaultHashTable[objField.FieldName] != null)
+                            {
+                                dataRow[objField.FieldName] = this.DefaultHashTable[objField.FieldName];
+                            }
+                        }
+                    }
+                }
+                // Reached only when no bound field matched IdField; a string id is then taken from
+                // TableManager, and left unset if it returns null or empty.
+                if (!IsSysDate)
+                {
+                    if (this.IdFieldType.ToString() == "System.String")
+                    {
+                        string strID = GARRERIAMain.TableManager.GetNewID(this.TableName);
+                        if (!string.IsNullOrEmpty(strID))
+                        {
+                            dataRow[this.IdField] = strID;
+                        }
+                    }
+                }
+                DataTable.Rows.Add(dataRow);
+                return dataRow;
+            }
+            catch (GARRERIAException fe)
+            {
+                throw fe;
+            }
+
+        }
+
+        public override void SetRole()
+        {
+
+        }
+
+        /// <summary>
+        /// Each reference table is loaded only if absent from the DataSet, so repeated calls reuse
+        /// the lists already present.
+        /// </summary>
+        public override void LoadOtherDm()
+        {
+            lblthang = GARRERIAMain.MsgManager.GetMessage("PR_PIT_DETAIL");
+
+            if (this.DataSet.Tables.IndexOf("SYS_V_TYPE_DATA") < 0)
+            {
+                DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "SYS_V_TYPE_DATA", "NAME");
+            }
+            if (this.DataSet.Tables.IndexOf("Pit_Tax_Progressive") < 0)
+            {
+                DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "Pit_Tax_Progressive", "NAME");
+            }
+
+            if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
+            {
+                // A copy is added so the shared organization table is not attached to, or changed
+                // through, this DataSet.
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            }
+
+            if (this.DataSet.Tables.IndexOf("PR_SV_V_EMPLOYEE_ROLE_DR") < 0)
+            {
+                DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "PR_SV_V_EMPLOYEE_ROLE_DR", "FULL_NAME", "NAME", "ORDERS");
+            }
+          
+
+            Salary_Type_Is_Union_Fee = GARRERIAMain.SystemVars.GetSystemVar("Salary_Type_Is_Union_Fee").ToString();
+
+        }
+
+        /// <summary>
+        /// Reloads the reference lists unconditionally, except the organization table, which is
+        /// still added only when missing.
+        /// </summary>
+        public override void RefreshDm()
+        {
+            DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "SYS_V_TYPE_DATA", "NAME");
+            DataTable dt1 = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "Pit_Tax_Progressive", "NAME");
+        
+
+            if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
+            {
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            }
+
+
+            DataTable dt3 = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "PR_SV_V_EMPLOYEE_ROLE_DR", "FULL_NAME", "NAME", "ORDERS");
+
+
+
+
+        }
+
+        public override void LoadEmptyData()
+        {
+            // The always-false filter returns no rows but gives the table its full column schema.
+            string sql = "SELECT * FROM " + this.TableName + " where 1=0";
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            if (this.DataTable != null)
+            {
+                this.DataTable.Clear();
+            }
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.DataTable = this.DataSet.Tables[this.TableName];
+            // Returns an empty table for the schema, then loads the reference lists so lookups
+            // work on new rows.
+            this.LoadOtherDm();
+        }
+
+        /// <summary>
+        /// Loads tax records joined with salary sort rows whose period lies within
+        /// mDay_Start..mDay_End for sort type mTypeData, then refreshes the lock state for that
+        /// period.
+        /// </summary>
+        public override void LoadData()
+        {
+            string sql = @"
+					SELECT Pr_SORT.* ,Pit_Detail.* 
+					FROM [PR_Sort] 
+					JOIN Pr_Hr_Organization on Pr_Hr_Organization.Organization_Id=PR_Sort.Organization_Id
+					join Pit_Detail on Pr_Sort.Employee_Id = Pit_Detail.Employee_Id
+                    and Pr_SORT.Day_Start>=@Day_Start and Pr_SORT.Day_End<=@Day_End
+						and Pr_SORT.SORT_ID=@SORT_ID
+					";
+
+            if (!string.IsNullOrEmpty(this.mListOrganization))
+            {
+                // mListOrganization is placed into the SQL text as-is, so it must be a
+                // comma-separated list of ids.
+                sql += " and Pr_SORT.Organization_Id in (" + mListOrganization + ")";
+            }
+
+            if (GARRERIAMain.IsMultiOrganization)
+            {
+                // The filter text is expected to begin with "AND IN (" and supply its own closing
+                // parenthesis; the replace leaves only "IN (" after the column name already
+                // written here.
+                sql = sql + " and Pr_SORT.ORGANIZATION_ID IN (" + this.GetOrganizationFilter().Replace("AND IN (", "IN (");
+            }
+            sql += " order By Pr_SORT.ORDERS";
+
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, this.mDay_Start);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, this.mDay_End);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "SORT_ID", DbType.String, this.mTypeData);
+            if (this.DataTable != null)
+            {
+                this.DataTable.Clear();
+            }
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.DataTable = this.DataSet.Tables[this.TableName];
+            // SORT_ID is set as the key so rows can be found by it; loading fails if the result
+            // holds the same SORT_ID twice.
+            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns["SORT_ID"] };
+            this.LoadOtherDm();
+            // The lock object is created once and then reused; both branches set the same period
+            // and PR_SALARY type and reload, so Check_LockData reflects the current period.
+            if (this.c4a841666063bdbbc31903bdc2b737e2f == null)
+            {
+                this.c4a841666063bdbbc31903bdc2b737e2f = new Pr_Sa_Lock(GARRERIAMain, mDay_Start, mDay_End);
+                c4a841666063bdbbc31903bdc2b737e2f.Day_Start = mDay_Start;
+                c4a841666063bdbbc31903bdc2b737e2f.Day_End = mDay_End;
+                c4a841666063bdbbc31903bdc2b737e2f.Pr_SaLockType = Pr_Sa_Lock_Type.PR_SALARY;
+                c4a841666063bdbbc31903bdc2b737e2f.LoadData();
+            }
+            else
+            {
+                c4a841666063bdbbc31903bdc2b737e2f.Day_Start = mDay_Start;
+                c4a841666063bdbbc31903bdc2b737e2f.Day_End = mDay_End;
+                c4a841666063bdbbc31903bdc2b737e2f.Pr_SaLockType = Pr_Sa_Lock_Type.PR_SALARY;
+                c4a841666063bdbbc31903bdc2b737e2f.LoadData();
+            }
+           
+        }
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using GARRERIA.Tools;
+using System.Collections.Generic;
+using GARRERIA.ShareBusiness.SE;
+using GARRERIA.Base.Classes;
+
+namespace GARRERIA.HRMBusiness.PR
+{
+    public partial class Pr_Employee_Salary : ObjectBase
+    {
+        #region Methods
+        /// <summary>
+        /// Rows for one employee are expected to sit together; the scan stops at the first row
+        /// after that block, so a later scattered row for the same employee is never seen.
+        /// </summary>
+        private DataRow GetStrSearchInDT(string pstrEmpID, DateTime pdtpPayRollPeriodDate)
+        {
+            bool flag = false;
+            foreach (DataRow dataRow in base.DataSet.Tables["HRM_EMPLOYEE_PS"].Rows)
+            {
+                if (dataRow.RowState != DataRowState.Deleted)
+                {
+                    if (StringHelper.IsSame(pstrEmpID, dataRow["EMPLOYEE_ID"].ToString()))
+                    {
+                        flag = true;
+                        if (Convert.ToDateTime(dataRow["R_DATE"]).CompareTo(pdtpPayRollPeriodDate) <= 0)
+                        {
+                            // Returns the first row in table order whose R_DATE is on or before
+                            // the period date. The table order therefore decides which setup
+                            // counts as in effect.
+                            return dataRow;
+                        }
+                        continue;
+                    }
+                    if (flag)
+                    {
+                        break;
+                    }
+                }
+            }
+            // Null when the employee has no live row or every row starts after the period date.
+            return null;
+        }
+
+        private int intGetMinLeaveNumDayOfAnEmployee(string pstrEmpID)
+        {
+            foreach (DataRow dataRow in base.DataSet.Tables["HRM_LEAVE_EMP_INFO"].Rows)
+            {
+                if (dataRow.RowState != DataRowState.Deleted && StringHelper.IsSame(pstrEmpID, dataRow["EMPLOYEE_ID"].ToString()))
+                {
+                    return Convert.ToInt32(dataRow["LEAVE_NUM_DAY"]);
+                }
+            }
+            // A return of -1 means the employee has no live entitlement row.
+            return -1;
+        }
+
+        private decimal DecGetNumDayNotOffPaidOfTheEmployee(string pstrEmpID)
+        {
+            foreach (DataRow dataRow in base.DataSet.Tables["HRM_LEAVE_EMP_INFO"].Rows)
+            {
+                if (dataRow.RowState != DataRowState.Deleted && StringHelper.IsSame(pstrEmpID, dataRow["EMPLOYEE_ID"].ToString()))
+                {
+                    return Convert.ToDecimal(dataRow["NUM_DAY_NO_PAID"]);
+                }
+            }
+            // A return of -1 means the employee has no live unpaid-leave row.
+            return decimal.MinusOne;
+        }
+
+        private bool CheckHasEnoughLeaveDayForDeduct(string pstrEmployeeId, DateTime pdtpPayRollPeriodDate, DateTime pdtpPayRollPeriodDateTo, ref List<leave_reason> pslrLeaveReasonInfo)
+        {
+            decimal num = default(decimal);
+            if (Is_lock) return false;
+
+            GARRERIAFuncs.CReplace_DC(ref num);
+            bool flag = false;
+            foreach (leave_reason current in pslrLeaveReasonInfo)
+            {
+                // Counters are cleared first so that a reused list does not carry totals over from
+                // an earlier call.
+                current.Leave_Num_Day = 0m;
+            }
+            foreach (DataRow dataRow in base.DataSet.Tables["HRM_LEAVE_DAYS_HISTORY_PD"].Rows)
+            {
+                if (dataRow.RowState != DataRowState.Deleted)
+                {
+                    if (StringHelper.IsSame(dataRow["EMPLOYEE_ID"].ToString(), pstrEmployeeId))
+                    {
+                        flag = true;
+                        // Both period ends are inclusive. For a period of 1 to 31 March, a DAY_OFF
+                        // of 31 March is counted.
+                        if (Convert.ToDateTime(dataRow["DAY_OFF"]).CompareTo(pdtpPayRollPeriodDate) < 0 || Convert.ToDateTime(dataRow["DAY_OFF"]).CompareTo(pdtpPayRollPeriodDateTo) > 0)
+                        {
+                            continue;
+                        }
+                        using (List<leave_reason>.Enumerator enumerator2 = pslrLeaveReasonInfo.GetEnumerator())
+                        {
+                            while (enumerator2.MoveNext())
+                            {
+                                leave_reason current2 = enumerator2.Current;
+                                if (StringHelper.IsSame(current2.Leave_ID, dataRow["LEAVE_ID"].ToString()))
+                                {
+                                    current2.Leave_Num_Day = current2.Leave_Num_Day + Convert.ToDecimal(dataRow["DAY_OFF_CONSIDER"]);
+                                    break;
+                                }
+                            }
+                        }
+                        // Added even when LEAVE_ID matches no reason in the list, so this total
+                        // can exceed the sum of the per-reason figures.
+                        num = num + Convert.ToDecimal(dataRow["DAY_OFF_CONSIDER"]);
+                        continue;
+                    }
+                    if (flag)
+                    {
+                        break;
+                    }
+                }
+            }
+            // True only when the employee has at least one live history row, even if none falls in
+            // the period. It does not compare any total with an entitlement.
+            return flag;
+        }
+        #endregion
+    }
+}

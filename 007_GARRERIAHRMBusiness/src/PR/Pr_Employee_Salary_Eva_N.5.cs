@@ -1,0 +1,291 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.HRMBusiness.PR
+{
+    public partial class Pr_Employee_Salary_Eva_N : ObjectBase
+    {
+        public override void LoadEmptyData()
+        {
+            // Load dependent table
+            LoadOtherDm();
+            // The condition 1 = 2 is never true, so this loads only the table's schema and no
+            // rows.
+            string sql = string.Format("select * from {0} where 1 = 2", TableName);
+            DbCommand DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+
+            if (DataTable != null) { DataTable.Clear(); }
+
+            GARRERIAMain.DbMain.LoadDataSet(DbCommand, DataSet, TableName);
+
+            DataTable = DataSet.Tables[TableName];
+            // Rows are identified by code, organization and both dates together, so the same code
+            // may repeat across organizations or date ranges.
+            DataTable.PrimaryKey = new DataColumn[] {
+                DataTable.Columns["FIELD_CODE"],
+                DataTable.Columns["FIELD_HR_ORGANIZATION_ID"],
+                DataTable.Columns["FIELD_DATE"],
+                DataTable.Columns["FIELD_DATE_1"]
+            };
+
+            // These decimal columns are added after the schema is loaded, so they never come from
+            // the database; each new row starts at 0 in every one of them.
+            for (int i = 0; i < ARR_LIST_COLUMN_TMP.Length; i++)
+            {
+                DataColumn newCol = new DataColumn(ARR_LIST_COLUMN_TMP[i], System.Type.GetType("System.Decimal"));
+                newCol.DefaultValue = 0;
+                DataSet.Tables[TableName].Columns.Add(newCol);
+            }
+
+            // Created only once per DataSet, keyed by FIELD_CODE, so each code can appear in it at
+            // most once.
+            if (DataSet.Tables["Pr_Employee_Salary_Common"] == null)
+            {
+                var dataTable = new DataTable("Pr_Employee_Salary_Common");
+                var fieldCodeColumn = dataTable.Columns.Add("FIELD_CODE", Type.GetType("System.String"));
+                var countShiftColumn = dataTable.Columns.Add("FIELD_COUNT_SHIFT_WORK", Type.GetType("System.Decimal"));
+                var salaryColumn = dataTable.Columns.Add("FIELD_SAL", Type.GetType("System.Decimal"));
+
+                DataSet.Tables.Add(dataTable);
+                var table = DataSet.Tables["Pr_Employee_Salary_Common"];
+                table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Employee_Salary_Common"].Columns["FIELD_CODE"] };
+            }
+
+            view_DataTable = DataTable.DefaultView;
+            // The view lists rows by year, then month, then code.
+            view_DataTable.Sort = "FIELD_YEAR, FIELD_MONTH, FIELD_CODE";
+        }
+
+        public void DeleteInDataWithCondition()
+        {
+            DbTransaction tran = null;
+            try
+            {
+                // Both bounds are passed as parameters rather than written into the SQL text.
+                string sql = string.Format("delete from {0} where convert(nvarchar(10), FIELD_DATE, 101) >= {1} and convert(nvarchar(10), FIELD_DATE_1, 101) <= {2} ", TableName, GARRERIAMain.BuildParameterName("FIELD_DATE"), GARRERIAMain.BuildParameterName("FIELD_DATE_1"));
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "FIELD_DATE", DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "FIELD_DATE_1", DbType.DateTime, c8243badc6a5905726e2f04ab7b07a33a);
+
+                if (IsDataLog)
+                {
+                    if (GARRERIAMain.IsMultiSite)
+                    {
+                        // A second connection is opened for the delete. On site it gets its own
+                        // local transaction; in any other mode the online transaction is used and
+                        // tran stays null.
+                        using (DbConnection dbConnection = GARRERIAMain.DbMain.CreateConnection())// Mở kết nối 2
+                        {
+                            if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OnSite)
+                            {
+                                dbConnection.Open();
+                                if (GARRERIAMain.SystemVars["IsOraGT11Iv"].ConvertToBoolean())
+                                {
+                                    tran = dbConnection.BeginTransaction(IsolationLevel.ReadCommitted);
+                                }
+                                else
+                                {
+                                    tran = dbConnection.BeginTransaction();
+                                }
+                            }
+                            else
+                            {
+                                GARRERIAMain.DbMain.BeginTransactionOnline();
+                            }
+
+                            // When not on site, tran is null here.
+                            int iValue = GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand, tran);
+
+                            if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OnSite)
+                            {
+                                tran.Commit();
+                            }
+                            else
+                            {
+                                GARRERIAMain.DbMain.CommitTransactionOnline();
+                            }
+                        }
+
+                    }
+                    else
+                    {
+                        int iValue = GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand);
+                    }
+                }
+                else
+                {
+                    int iValue = GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand);
+                }
+                // Reloads so the table matches the database after the delete.
+                LoadData();
+            }
+            catch (Exception ex)
+            {
+                // tran may be null or already committed, so the rollback's own failure is
+                // swallowed and the original exception is what gets handled and rethrown.
+                try
+                {
+                    tran.Rollback();
+                }
+                catch (Exception)
+                {
+                }
+                GARRERIAMain.ExceptionManager.HandlingDbException(ex, DataTable, TableNameOrig, IdField);
+                throw;
+            }
+        }
+
+        public override void LoadOtherDm()
+        {
+            if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
+            { DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy()); }
+
+            if (DataSet.Tables.IndexOf("Pr_Job") < 0)
+            { GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Job", "FIELD_CODE", "FIELD_IS_ACTIVE = 1"); }
+
+            if (DataSet.Tables.IndexOf("Pr_Employee") < 0)
+            { GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Employee", "FIELD_CODE", "FULL_NAME"); }
+        }
+
+        public override void RefreshDm()
+        {
+            if (GARRERIAMain.IsMultiOrganization)
+            {
+                GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Hr_Organization", "*", GetOrganizationFilter());
+            }
+            else
+            {
+                GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Hr_Organization", "*", "FIELD_IS_ACTIVE = 1");
+            }
+            // Pr_Job
+            GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Job", "FIELD_CODE", "FIELD_IS_ACTIVE = 1");
+        }
+
+        public override void CheckBusinessRules()
+        {
+            base.CheckBusinessRules();
+        }
+
+        public override void UpdateData()
+        {
+            // A locked object returns without saving; pending changes stay in the table.
+            if (Is_lock) return;
+            EndEdit();
+
+            CheckBusinessRules();
+
+            foreach (DataRow currentRow in DataTable.Rows)
+            {
+                switch (currentRow.RowState)
+                {
+                    case DataRowState.Added:
+                        // Header
+                        currentRow["FIELD_CREATED_DATE"] = DateTime.Now;
+                        // The creator text is user ID, two spaces, client IP, two spaces, machine
+                        // name. It is cut to the first 100 characters.
+                        string[] strArr = new string[5];
+                        strArr[0] = GARRERIAMain.UserInfo.UserID;
+                        strArr[1] = "  ";
+                        strArr[2] = GARRERIAMain.UserInfo.ClientIP;
+                        strArr[3] = "  ";
+                        strArr[4] = GARRERIAMain.UserInfo.ClientMachineName;
+                        string text = string.Concat(strArr);
+                        currentRow["FIELD_CREATED_BY"] = text.Length > 100 ? text.Substring(0, 100) : text;
+                        currentRow.EndEdit();
+                        break;
+                }
+            }
+
+            if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OnSite)
+            {
+                string sql = "select * from Pr_Employee_Salary where 1 = 2";
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                var dtOld = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
+                // dtOld has FIELD_CODE as its only key, so two changed rows with the same code
+                // make Rows.Add throw before anything is written.
+                dtOld.PrimaryKey = new DataColumn[] { dtOld.Columns["FIELD_CODE"] };
+
+                var field_code = string.Empty;
+
+                // Builds an OR list of the codes of added and modified rows, so their old copies
+                // are removed before the bulk insert.
+                foreach (DataRow currentRow in DataTable.Rows)
+                {
+                    switch (currentRow.RowState)
+                    {
+                        case DataRowState.Added:
+                            // Single quotes are doubled so a code such as O'N becomes 'O''N' in
+                            // the SQL text.
+                            field_code += " FIELD_CODE = '" + currentRow["FIELD_CODE", DataRowVersion.Current].ToString().Replace("'", "''") + "' OR";
+                            break;
+                        case DataRowState.Modified:
+                            field_code += " FIELD_CODE = '" + currentRow["FIELD_CODE"].ToString().Replace("'", "''") + "' OR";
+                            break;
+                    }
+                }
+
+                if (field_code != string.Empty)
+                {
+                    // Drops the trailing " OR". For two codes A and B, " FIELD_CODE = 'A' OR
+                    // FIELD_CODE = 'B' OR" becomes " FIELD_CODE = 'A' OR FIELD_CODE = 'B'".
+                    sql = string.Format("delete from {0} where {1}", TableName, field_code.Substring(0, field_code.Length - 3));
+                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    var iIvalue = GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand);
+                }
+
+                foreach (DataRow currentRow in DataTable.Rows)
+                {
+                    if (currentRow.RowState == DataRowState.Added || currentRow.RowState == DataRowState.Modified)
+                    {
+                        var dataRowAdd = dtOld.NewRow();
+                        foreach (DataColumn column in dtOld.Columns)
+                        {
+                            // Only columns that exist in the database table are copied, so the
+                            // extra decimal columns are left out.
+                            dataRowAdd[column.ColumnName] = currentRow[column.ColumnName];
+                        }
+                        dtOld.Rows.Add(dataRowAdd);
+                    }
+                }
+
+                // The delete and the bulk insert run separately, with no shared transaction
+                // between them.
+                using (SqlBulkCopy bulkCopy = new SqlBulkCopy(GARRERIAMain.DbMain.CreateConnection().ConnectionString))
+                {
+                    bulkCopy.DestinationTableName = this.TableName;
+                    try
+                    {
+                        bulkCopy.WriteToServer(dtOld);
+                        // Changes are accepted only after the bulk write succeeds. If it fails,
+                        // rows keep their Added or Modified state.
+                        DataSet.AcceptChanges();
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+                }
+            }
+            else
+            {
+                // In any mode other than on site, inserts, updates and deletes go through
+                // generated commands in one transactional batch.
+                int i = GARRERIAMain.DbMain.UpdateDataSet(
+                    DataSet
+                    , TableName
+                    , GARRERIAMain.DbMain.CreateInsertCommand(TableName, DataTable, ExcludedFieldList)
+                    , GARRERIAMain.DbMain.CreateUpdateCommand(TableName, DataTable, IdField, ExcludedFieldList)
+                    , GARRERIAMain.DbMain.CreateDeleteCommand(TableName, DataTable, IdField)
+                    , UpdateBehavior.Transactional
+                    , ca6b1f65d2e2b95bd045a7a51f20e7074
+                    );
+                DataSet.Tables[TableName].AcceptChanges();
+            }
+        }
+    }
+}

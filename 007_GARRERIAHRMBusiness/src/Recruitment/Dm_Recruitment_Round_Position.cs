@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using GARRERIA.Base.Systems;
+using GARRERIA.Resources;
+using GARRERIA.Base.Classes;
+using GARRERIA.ShareBusiness.Integration;
+
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	public class Dm_Recruitment_Round_Position: ObjectBase
+	{
+        /// <summary>
+        /// Both bounds default to today, so by default a load returns positions dated up to today.
+        /// </summary>
+        public DateTime Day_Start = DateTime.Today;
+        public DateTime Day_End = DateTime.Today;
+
+        public Dm_Recruitment_Round_Position(GARRERIAMain ftsmain): base(ftsmain, "Dm_Recruitment_Round_Position")
+		{
+			LoadData();
+            LoadFields();
+		}
+
+        public Dm_Recruitment_Round_Position(GARRERIAMain ftsmain, bool isempty)
+            : base(ftsmain, "Dm_Recruitment_Round_Position")
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        public override void LoadFields()
+        { 
+            this.FieldCollection = new List<FieldInfo>();
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "TDate", DbType.DateTime, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Effective_Date", DbType.DateTime, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Code", DbType.AnsiString, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Position_ID", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Branch_No", DbType.AnsiString, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Application_No", DbType.AnsiString, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Remark", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Status_ID", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "User_ID", DbType.String, 1 == 1));
+        }
+
+        /// <summary>
+        /// The false condition returns no rows but does bring in the table schema. The lookup
+        /// tables are still loaded so a new entry can be edited.
+        /// </summary>
+        public override void LoadEmptyData()
+        {
+            string sql = @"SELECT * FROM Dm_Recruitment_Round_Position WHERE 1 = 0";
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.DataTable = this.DataSet.Tables[this.TableName];
+
+            this.LoadOtherDm();
+        }
+
+        public override void LoadData()
+        {
+            // Only positions dated on or before Day_End are read, sorted by Code; Day_Start never
+            // reaches the query.
+            string sql = @"SELECT * FROM Dm_Recruitment_Round_Position WHERE TDate <= @TDate ORDER BY Code";
+            if (this.Day_Start != new DateTime(1899, 12, 30))
+            {
+                if (this.Day_End != new DateTime(1899, 12, 30))
+                {
+                    // Replace changes the text only where it finds "<@command>", so the query
+                    // stays as written unless that marker is in it.
+                    sql = sql.Replace("<@command>", " AND TDate >= @TDate");
+                }
+            }
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            // The single @TDate parameter takes Day_End.
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "TDate", DbType.DateTime, this.Day_End);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.DataTable = this.DataSet.Tables[this.TableName];
+        }
+
+        public override void LoadOtherDm()
+        {
+            // Each lookup is loaded only if the DataSet does not already hold it. A shared DataSet
+            // or a repeated call therefore reuses the existing table instead of loading it again.
+            if (this.DataSet.Tables.IndexOf("Dm_Position") < 0)
+            {
+                DataTable ftstable = this.GARRERIAMain.TableManager.LoadSimpleDm(this.DataSet, "Dm_Position", "Position_ID", "Position_Name");
+            }
+
+            if (this.DataSet.Tables.IndexOf("Dm_Recruitment_Round") < 0)
+            {
+                DataTable ftstable = this.GARRERIAMain.TableManager.LoadSimpleDm(this.DataSet, "Dm_Recruitment_Round", "Code", "Recruitment_Round_Name");
+            }
+
+            if (this.DataSet.Tables.IndexOf("Dm_Recruitment_Round_Position_Status") < 0)
+            {
+                DataTable ftstable = this.GARRERIAMain.TableManager.LoadSimpleDm(this.DataSet, "Dm_Recruitment_Round_Position_Status", "Status_ID", "Status_Name");
+            }
+        }
+	}
+}

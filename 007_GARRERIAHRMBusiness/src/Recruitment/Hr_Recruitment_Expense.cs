@@ -1,0 +1,100 @@
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using System;
+
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+   public class Hr_Recruitment_Expense : ObjectBase
+   {
+
+      public string Fr_Key = string.Empty;
+
+
+
+      public Hr_Recruitment_Expense(GARRERIAMain ftsmain)
+         : base(ftsmain, "tb_HR_Recruitment_Expense")
+      {
+         this.LoadData();
+         this.LoadFields();
+      }
+
+      public Hr_Recruitment_Expense(GARRERIAMain ftsmain, bool isempty)
+         : base(ftsmain, "tb_HR_Recruitment_Expense")
+      {
+         if (!isempty)
+         {
+            this.LoadData();
+         }
+         this.LoadFields();
+      }
+
+      public override void LoadFields()
+      {
+         this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, true != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Exp_Type_Id", System.Data.DbType.Int32, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Budget", System.Data.DbType.Decimal, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "CA_ID", System.Data.DbType.String, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Job_ID", System.Data.DbType.String, false != false));
+      }
+      public override void LoadOtherDm()
+      {
+         if (DataSet.Tables.IndexOf("tb_HR_Expense_Type") < 0)
+         {
+            string filterValue = "";
+            try
+            {
+               filterValue = Convert.ToString(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("HR_EXPENSE_TYPE_LIST"));
+            }
+            catch
+            {
+            }
+            string condition = "";
+            if (!string.IsNullOrEmpty(filterValue))
+            {
+               condition = "ID IN (" + filterValue + ")";
+            }
+            else
+            {
+               condition = "1=1";
+            }
+            System.Data.DataTable expenseTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddDataTable(DataSet, "tb_HR_Expense_Type", "ID", "FR_KEY", condition);
+         }
+         if (DataSet.Tables.IndexOf("tb_CA") < 0)
+         {
+            System.Data.DataTable caTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddDataTable(DataSet, "tb_CA", "ID", "FR_KEY");
+         }
+      }
+      public override void LoadData()
+      {
+         string sqlComm = "SELECT * FROM [tb_HR_Recruitment_Expense]";
+         if (Fr_Key != string.Empty)
+         {
+            sqlComm += " WHERE FR_KEY=@FR_KEY";
+         }
+
+         System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlComm);
+         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FR_KEY", System.Data.DbType.String, Fr_Key);
+         ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+         DataTable = DataSet.Tables[(TableName)];
+      }
+      public override void LoadDataByFrkey(object fr_key)
+      {
+         string sqlComm = "SELECT * FROM [tb_HR_Recruitment_Expense] WHERE FR_KEY=" + (((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName("FR_KEY"));
+         System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlComm);
+         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FR_KEY", System.Data.DbType.Guid, System.Guid.Parse(fr_key.ToString()));
+         ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+         DataTable = DataSet.Tables[(TableName)];
+      }
+      public override void LoadDataByIDList(string lisIdKey)
+      {
+         string sqlComm = "SELECT * FROM [tb_HR_Recruitment_Expense] WHERE " + GARRERIA.Base.Utilities.Functions.PopulateString(lisIdKey) + "";
+         System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlComm);
+         ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+         DataTable = DataSet.Tables[(TableName)];
+      }
+   }
+
+}

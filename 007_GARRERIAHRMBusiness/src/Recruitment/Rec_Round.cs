@@ -1,0 +1,46 @@
+using System.Data;
+using System.Linq;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+    public class Rec_Round
+    {
+        public Rec_Round()
+        {
+
+        }
+
+        /// <summary>
+        /// Round codes are the strings "1" to "3". They serve as row keys in GetDataTable and as
+        /// message key suffixes in GetName.
+        /// </summary>
+        public static string REVIEW_ROUND = "1";
+        public static string TEST_ROUND = "2";
+        public static string INTERVIEW_ROUND = "3";
+
+        public static string GetName(GARRERIAMain garreRiaMain,string ID)
+        {
+            // The message key is the round prefix joined with the ID. An ID other than the three
+            // round codes gives a key with no matching round.
+            return garreRiaMain.MsgManager.StrMsg(string.Concat(BUSINESS_CONSTANT.ROUND, ID));
+        }
+
+        public static DataTable GetDataTable(GARRERIAMain garreRiaMain)
+        {
+            DataTable dataTable = new DataTable(BUSINESS_CONSTANT.ROUND);
+            dataTable.TableName = "Table";
+            DataColumn dataColumn = dataTable.Columns.Add(BUSINESS_CONSTANT.KEY, typeof(string));
+            DataColumn dataColumn1 = dataTable.Columns.Add(BUSINESS_CONSTANT.VALUE, typeof(string));
+
+            dataTable.Rows.Add(REVIEW_ROUND, garreRiaMain.ResourceManager.StrResource(REVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
+            dataTable.Rows.Add(TEST_ROUND, garreRiaMain.ResourceManager.StrResource(TEST_ROUND, BUSINESS_CONSTANT.ROUND));
+            dataTable.Rows.Add(INTERVIEW_ROUND, garreRiaMain.ResourceManager.StrResource(INTERVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
+
+            // Marks the added rows as Unchanged, so the table reports no pending changes.
+            dataTable.AcceptChanges();
+            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns[BUSINESS_CONSTANT.ID] };
+            return dataTable;
+        }
+    }
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.Common;
+using System.Data;
+using System.Windows.Forms;
+using System.Drawing.Design;
+using GARRERIA.Base.Windows.Common;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.BaseGlobal;
+using GARRERIA.Base.SystemObjects;
+using GARRERIA.Base.ExceptionUtility;
+using GARRERIA.Global.Global;
+using GARRERIA.Global.SystemExceptions;
+using GARRERIA.Base.SystemObjects.GlobalExceptions;
+using GARRERIA.Base.Config;
+using GARRERIA.Base.Parameters;
+using GARRERIA.Base.Application;
+using GARRERIA.Base.Application.Interfaces;
+using GARRERIA.Base.Messages;
+using GARRERIA.Base.Message;
+using GARRERIA.Base.Classes;
+
+namespace GARRERIA.HRMBusiness.School
+{
+    /// <summary>
+    /// Timeslot record with START_TIME and END_TIME kept as strings, read from the v_sc_timeslot
+    /// view and ordered by TIMESLOT_ID.
+    /// </summary>
+    public class Sc_Timeslot : ObjectBase
+    {
+        /// <summary>
+        /// The base table name passed here is "Sc_Subject", so TableName, the field lookups and the
+        /// DataSet table share that name with the subject record.
+        /// </summary>
+        public Sc_Timeslot(GARRERIAMain ftsmain) : base(ftsmain,"Sc_Subject")
+        {
+            IsCheckId = GARRERIAMain.ApplicationMenu.SelectedObject.CheckID;
+
+            LoadFields();
+            LoadData();
+        }
+        public Sc_Timeslot(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain,"Sc_Subject")
+        {
+            // IsCheckId comes from the menu's selected object, which must exist at construction.
+            IsCheckId = GARRERIAMain.ApplicationMenu.SelectedObject.CheckID;
+            // With isEmpty true no rows are read; fields are still declared.
+            if (!isEmpty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        public Sc_Timeslot(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, "Sc_Subject", NoDanhmuc)
+        {
+            IsCheckId = GARRERIAMain.ApplicationMenu.SelectedObject.CheckID;
+            if (!isEmpty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        public override void LoadFields()
+        {
+            fieldCollection = new List<FieldInfo>();
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIMESLOT_ID", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIMESLOT_NAME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REMARKS", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UPDATED_BY", DbType.String, true));
+            // Both times are declared as DbType.String, so any ordering or comparison of them is
+            // on text, not on time values.
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "START_TIME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "END_TIME", DbType.String, true));
+        }
+
+        public override void LoadOtherDm()
+        {
+            if (!NoDanhmuc)
+            {
+
+                // Lookups are added only when missing from the shared DataSet, which avoids
+                // reloading them per record.
+                if (DataSet.Tables.IndexOf("Dm_BRANCH") < 0)
+                {
+                    DataTable dmcn = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Dm_BRANCH", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                }
+                if (DataSet.Tables.IndexOf("Dm_Department") < 0)
+                {
+                    DataTable dmUser = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Dm_Department", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                }
+                // The table name is checked here as "Sc_subject" while TableName is "Sc_Subject";
+                // DataTableCollection.IndexOf does a case-insensitive match when no exact one
+                // exists.
+                if (DataSet.Tables.IndexOf("Sc_subject") < 0)
+                {
+                    DataTable AdmUser = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Sc_subject", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                }
+
+            }
+        }
+
+        private string getSql()
+        {
+            // where 1=0 returns no rows, giving only the view's column schema.
+            string sqlString = @"select * from v_sc_timeslot a"
+                                + " where 1=0";
+          return sqlString;
+        }
+
+        public override void LoadEmptyData()
+        {
+            string sql = string.Format("{0} ORDER BY {1}",getSql(),"TIMESLOT_ID");
+
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+
+            // The old rows are cleared so the load does not append to them.
+            if (dataTable != null)
+            {
+                dataTable.Clear();
+            }
+
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, dataSet, this.TableName);
+
+            dataTable = dataSet.Tables[TableName];
+
+            // Lookups are attached only on the empty load path.
+            LoadOtherDm();
+        }
+
+        public override void LoadData()
+        {
+            string sql =string.Format("{0} ORDER BY {1}",getSql(),"TIMESLOT_ID");
+
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+
+            // Existing rows are cleared before the reload so nothing is duplicated.
+            if (dataSet.Tables[TableName] != null)
+            {
+                dataSet.Tables[TableName].Clear();
+            }
+
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, dataSet, this.TableName);
+
+            dataTable = dataSet.Tables[TableName];
+        }
+    }
+}

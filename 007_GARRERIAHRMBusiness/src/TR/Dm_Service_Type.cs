@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace GARRERIA.HRMBusiness.TR
+{
+    /// <summary>
+    /// Catalog of service types; each row points to a sub-service line.
+    /// </summary>
+    public class Dm_Service_Type : GARRERIA.Base.Classes.ObjectBase
+    {
+        #region Initial
+        public Dm_Service_Type(GARRERIA.Base.Systems.GARRERIAMain ftsmain) : base(ftsmain, "Dm_Service_Type")
+        {
+            // Rows are loaded first and the field list is built afterwards.
+            this.LoadData();
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// With isempty true only the fields are set up and no rows are loaded.
+        /// </summary>
+        public Dm_Service_Type(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "Dm_Service_Type")
+        {
+            if (!isempty)
+                this.LoadData();
+            this.LoadFields();
+        }
+        #endregion Initial
+        #region Load Fields
+
+        public override void LoadFields()
+        {
+            this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Service_Type_ID", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Service_Type_Name", System.Data.DbType.String, true));
+            // This reference column needs the Dm_Sub_Service_Line table that LoadOtherDm adds.
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Sub_Service_Line_ID", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Note", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Active", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Attr_Name", System.Data.DbType.String, true));
+        }
+
+        #endregion
+        #region Load other DataTable
+        public override void LoadOtherDm()
+        {
+            // The check stops a second table of that name from being added when another catalog
+            // has already created it in the shared DataSet.
+            if (this.DataSet.Tables.IndexOf("Dm_Sub_Service_Line") < 0)
+            {
+                DataTable dt = this.GARRERIAMain.TableManager.CreateForeignKeyTable(this.DataSet,
+                    "Dm_Sub_Service_Line",
+                    "GARRERIA.HRMBusiness.TR.Dm_Service_Line",
+                    "GARRERIA.HRMBusiness.TR.IDm_Service_Line");
+            }
+        }
+        #endregion
+    }
+}

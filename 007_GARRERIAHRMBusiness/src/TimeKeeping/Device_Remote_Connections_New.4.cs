@@ -1,0 +1,293 @@
+using DevExpress.Utils;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utilities;
+using HtmlAgilityPack;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using RestSharp;
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Net.NetworkInformation;
+using zkemkeeper;
+
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    public partial class Device_Remote_Connections_New
+    {
+        /// <summary>
+        /// Loads a DataTable through SqlBulkCopy between two SQL statements, all in one
+        /// transaction, so the statement before, the copy and the statement after commit together
+        /// or not at all.
+        /// </summary>
+        private static void BulkData(GARRERIAMain garreriaMain, DataTable dt)
+        {
+            try
+            {
+                using (SqlConnection sqlConnection = new SqlConnection(garreriaMain.DbMain.GetConnectionString()))
+                {
+                    sqlConnection.Open();
+                    using (SqlTransaction sqlTransaction = sqlConnection.BeginTransaction())
+                    {
+                        try
+                        {
+                            string text = string.Empty;
+                            using (SqlCommand sqlCommand = new SqlCommand("", sqlConnection))
+                            {
+                                text = ProtectedStrings.Get(1745891);
+                                sqlCommand.Transaction = sqlTransaction;
+                                sqlCommand.CommandTimeout = ProtectedNumbers.GetInt32(107140);
+                                sqlCommand.CommandText = text;
+                                // Runs before the copy inside the same transaction; a failure here
+                                // rolls back and no rows are copied.
+                                int num = sqlCommand.ExecuteNonQuery();
+                                // The bulk copy must be handed the same transaction as the
+                                // command, or SqlClient rejects it on a connection that has an
+                                // open transaction.
+                                using (SqlBulkCopy sqlBulkCopy = new SqlBulkCopy(sqlConnection, (SqlBulkCopyOptions)ProtectedNumbers.GetInt32(107144), sqlTransaction))
+                                {
+                                    sqlBulkCopy.BatchSize = ProtectedNumbers.GetInt32(107148);
+                                    sqlBulkCopy.DestinationTableName = ProtectedStrings.Get(1746809);
+                                    // The copy is sent to the server, so the caller's DataTable is
+                                    // left as it was.
+                                    DataTable dataTable = dt.Copy();
+                                    sqlBulkCopy.WriteToServer(dataTable);
+                                    sqlBulkCopy.Close();
+                                }
+                                text = ProtectedStrings.Get(1746856);
+                                sqlCommand.CommandText = text;
+                                // Runs after the copy and sees the copied rows only because it
+                                // shares the open transaction.
+                                int num2 = sqlCommand.ExecuteNonQuery();
+                            }
+                            sqlTransaction.Commit();
+                        }
+                        catch (Exception ex)
+                        {
+                            sqlTransaction.Rollback();
+                            // Rethrowing with "throw ex" resets the stack trace; the outer catch
+                            // logs the error and swallows it, so callers are never told the save
+                            // failed.
+                            throw ex;
+                        }
+                        finally
+                        {
+                            sqlConnection.Close();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex2)
+            {
+                garreriaMain.ExceptionManager.LogError(string.Concat(ProtectedStrings.Get(1747710), ex2.ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Returns the scalar result as text, or an empty string when no row, a DBNull or an
+        /// exception occurs; callers cannot tell a missing row from a failure.
+        /// </summary>
+        public static string GetDescriptionCommands(GARRERIAMain garreriaMain, string device_commands_id)
+        {
+            try
+            {
+                string text = ProtectedStrings.Get(1747777);
+                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+                garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1733386), (DbType)ProtectedNumbers.GetInt32(107152), device_commands_id);
+                object obj = garreriaMain.DbMain.ExecuteScalar(sqlStringCommand);
+                if (obj != null && obj != DBNull.Value)
+                {
+                    return obj.ToString();
+                }
+                return string.Empty;
+            }
+            catch (Exception ex)
+            {
+                garreriaMain.ExceptionManager.LogError(string.Concat(ProtectedStrings.Get(1747955), ex.ToString()));
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Errors are logged and swallowed, and the affected-row count is ignored, so an unknown
+        /// serial number goes by without any notice.
+        /// </summary>
+        public static void UpdateStamp(GARRERIAMain garreriaMain, string Stamp, string SerialNumber)
+        {
+            try
+            {
+                // Parameter names are built through BuildParameterName so the placeholder matches
+                // the name given to AddInParameter below.
+                string text = string.Concat(ProtectedStrings.Get(1734276), garreriaMain.BuildParameterName(ProtectedStrings.Get(1727316)), ProtectedStrings.Get(1734337));
+                text = string.Concat(text, ProtectedStrings.Get(1734392), garreriaMain.BuildParameterName(ProtectedStrings.Get(1734433)));
+                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+                garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1727316), (DbType)ProtectedNumbers.GetInt32(107156), Stamp);
+                garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1734433), (DbType)ProtectedNumbers.GetInt32(107160), SerialNumber);
+                int num = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
+            }
+            catch (Exception ex)
+            {
+                garreriaMain.ExceptionManager.LogError(string.Concat(ProtectedStrings.Get(1734458), ex.ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Writes one entry per call; failures are logged and not rethrown, so a lost entry stops
+        /// nothing.
+        /// </summary>
+        private static void InsertDataLog(GARRERIAMain garreriaMain, string Sano, string Timestamp)
+        {
+            try
+            {
+                string text = ProtectedStrings.Get(1748026);
+                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+                garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1741615), (DbType)ProtectedNumbers.GetInt32(107164), Sano);
+                garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1741081), (DbType)ProtectedNumbers.GetInt32(107168), Timestamp);
+                int num = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
+            }
+            catch (Exception ex)
+            {
+                garreriaMain.ExceptionManager.LogError(string.Concat(ProtectedStrings.Get(1734572), ex.ToString()));
+            }
+        }
+
+        private void OnLog(string[] arrLogs)
+        {
+            try
+            {
+                string message = "";
+                int num = ProtectedNumbers.GetInt32(107172);
+                // Walks indices from the start index up to Length minus the offset; with an empty
+                // array and an offset of one, the end index is negative and the loop body never
+                // runs.
+                int num2 = checked((int)arrLogs.LongLength - ProtectedNumbers.GetInt32(107176));
+                int num3 = num;
+                for (;;)
+                {
+                    int num4 = num3;
+                    int num5 = num2;
+                    if (num4 > num5)
+                    {
+                        break;
+                    }
+                    // The emptiness test reads one fixed element rather than arrLogs[num3], so a
+                    // single check decides whether every line in the pass is parsed or all are
+                    // skipped.
+                    if ((uint)Operators.CompareString(arrLogs[ProtectedNumbers.GetInt32(107180)], "", ProtectedNumbers.GetInt32(107184) != 0) > (uint)ProtectedNumbers.GetInt32(107188))
+                    {
+                        string text = arrLogs[num3];
+                        char[] separator = new char[ProtectedNumbers.GetInt32(107192)];
+                        separator[ProtectedNumbers.GetInt32(107196)] = (char)ProtectedNumbers.GetInt32(107200);
+                        // Each line is split on one separator character; the first field is the
+                        // lower-cased key and another field holds the value, so a line lacking the
+                        // separator may throw an index error caught below.
+                        string[] array = text.Split(separator);
+                        string text2 = array[ProtectedNumbers.GetInt32(107204)].ToLower();
+                        if (Operators.CompareString(text2, ProtectedStrings.Get(1731200), ProtectedNumbers.GetInt32(107208) != 0) == ProtectedNumbers.GetInt32(107212))
+                        {
+                            // Matching this key overwrites the message instead of appending, so
+                            // anything gathered from earlier lines is discarded and the summary
+                            // begins again at this line.
+                            message = string.Concat(ProtectedStrings.Get(1734625), array[ProtectedNumbers.GetInt32(107216)], ProtectedStrings.Get(1730946));
+                        }
+                        else if (Operators.CompareString(text2, ProtectedStrings.Get(1731217), ProtectedNumbers.GetInt32(107220) != 0) == ProtectedNumbers.GetInt32(107224))
+                        {
+                            message = string.Concat(message, ProtectedStrings.Get(1734652), array[ProtectedNumbers.GetInt32(107228)], ProtectedStrings.Get(1730946));
+                        }
+                        else if (Operators.CompareString(text2, ProtectedStrings.Get(1731226), ProtectedNumbers.GetInt32(107232) != 0) == ProtectedNumbers.GetInt32(107236))
+                        {
+                            if (Conversions.ToDouble(array[ProtectedNumbers.GetInt32(107240)]) == ProtectedNumbers.GetDouble(107244))
+                            {
+                                message = string.Concat(message, ProtectedStrings.Get(1734681));
+                            }
+                            else
+                            {
+                                message = string.Concat(message, ProtectedStrings.Get(1734714));
+                            }
+                        }
+                        else if (Operators.CompareString(text2, ProtectedStrings.Get(1731233), ProtectedNumbers.GetInt32(107252) != 0) == ProtectedNumbers.GetInt32(107256))
+                        {
+                            message = string.Concat(message, ProtectedStrings.Get(1734743), array[ProtectedNumbers.GetInt32(107260)], ProtectedStrings.Get(1730946));
+                        }
+                    }
+                    num3 = checked(num3 + ProtectedNumbers.GetInt32(107272));
+                }
+                // The server clock, not the local one, is passed as both start and end time so
+                // that log rows agree with the database time.
+                DateTime dateTimeServer = Functions.GetDateTimeServer(garreriaMain);
+                bool flag = Hr_Calculate_Timer_Log.Logging(garreriaMain, dateTimeServer, dateTimeServer, garreriaMain.UserInfo.ClientMachineName, garreriaMain.UserInfo.ClientIP, ProtectedStrings.Get(1725916), string.Concat(ProtectedStrings.Get(1734767), message), ProtectedStrings.Get(1734788), Service_Type.Get_Data_Log);
+            }
+            catch (Exception ex)
+            {
+                garreriaMain.ExceptionManager.LogError(string.Concat(ProtectedStrings.Get(1734821), ex.ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Returns an empty string for null, empty, a sentinel value, a wrong-length trimmed
+        /// string, a parse failure or any text that is not an integer; otherwise returns a
+        /// formatted integer.
+        /// </summary>
+        private static string convert_Timestamp(GARRERIAMain garreriaMain, string Timestamp)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(Timestamp) || string.Equals(Timestamp, ProtectedStrings.Get(1734893)))
+                {
+                    return string.Empty;
+                }
+                // Input holding both markers is treated as encoded text, not a plain integer, and
+                // goes through trimming, reordering and a base conversion.
+                if (Timestamp.Contains(ProtectedStrings.Get(1100146)) && Timestamp.Contains(ProtectedStrings.Get(5567)))
+                {
+                    char[] trimChars = new char[ProtectedNumbers.GetInt32(107276)];
+                    trimChars[ProtectedNumbers.GetInt32(107280)] = (char)ProtectedNumbers.GetInt32(107284);
+                    trimChars[ProtectedNumbers.GetInt32(107288)] = (char)ProtectedNumbers.GetInt32(107292);
+                    string text = Timestamp.Trim(trimChars);
+                    // A fixed length is required before slicing so the Substring calls below
+                    // cannot go past the end.
+                    if (text.Length != ProtectedNumbers.GetInt32(107296))
+                    {
+                        return string.Empty;
+                    }
+                    string text2 = "";
+                    for (int i = ProtectedNumbers.GetInt32(107300); i < ProtectedNumbers.GetInt32(107312); i += ProtectedNumbers.GetInt32(107308))
+                    {
+                        // Each slice is put in front of the ones already taken, which reverses the
+                        // chunk order before parsing.
+                        text2 = string.Concat(text.Substring(i, ProtectedNumbers.GetInt32(107304)), text2);
+                    }
+                    try
+                    {
+                        // Convert.ToInt64 with a base throws FormatException on bad digits;
+                        // overflow goes to the outer catch, which logs the error.
+                        long num = Convert.ToInt64(text2, ProtectedNumbers.GetInt32(107316));
+                        return num.ToString(ProtectedStrings.Get(1748440));
+                    }
+                    catch (FormatException)
+                    {
+                        return string.Empty;
+                    }
+                }
+                long num2 = 0L;
+                // Plain numeric input is parsed as a long; non-numeric text falls through to the
+                // empty-string return below.
+                if (long.TryParse(Timestamp, out num2))
+                {
+                    return num2.ToString(ProtectedStrings.Get(1748440));
+                }
+            }
+            catch (Exception ex)
+            {
+                garreriaMain.ExceptionManager.LogError(string.Concat(ProtectedStrings.Get(1734923), ex.ToString()));
+                return string.Empty;
+            }
+            return string.Empty;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Classes;
+
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    /// <summary>
+    /// Business object for per-employee daily shift settings tied to one transaction, identified by
+    /// TranId.
+    /// </summary>
+    public class Dm_Shift_Config : ObjectBase
+    {
+        /// <summary>
+        /// Works on the table inside the caller's dataset; no data is loaded here, only the field
+        /// list.
+        /// </summary>
+        public Dm_Shift_Config(GARRERIAMain ftsmain, DataSet dataset, string tran_id)
+            : base(ftsmain, dataset, "dm_shift_config", true)
+        {
+            TranId = tran_id;
+            LoadFields();
+        }
+        string tran_id;
+        public string TranId
+        {
+            get { return tran_id; }
+            set { tran_id = value; }
+        }
+
+
+        public override void LoadFields()
+        {
+            FieldCollection = new List<FieldInfo>();
+
+            // The first entries use shared field-name constants; the shift-specific columns are
+            // named literally.
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_ID, DbType.AnsiStringFixedLength, "Chung tu ")); //0 
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_tran_days, DbType.Date, "Ngay"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_dmnsnv, DbType.AnsiStringFixedLength, "Ma nhan vien"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_dmcong, DbType.AnsiStringFixedLength, "Ma cong")); //3
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_state, DbType.Int16, "Tinh"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "dmca", DbType.AnsiStringFixedLength, "Ma Ca"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "numwork", DbType.Decimal, "Cong Ca"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "time_in", DbType.AnsiStringFixedLength, "Gio vao"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "time_out", DbType.AnsiStringFixedLength, "Gio ra"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "late", DbType.AnsiStringFixedLength, "Di tre "));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "soon", DbType.AnsiStringFixedLength, "Ve Som"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_trigia, DbType.Decimal, "Gia tri"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_note, DbType.AnsiStringFixedLength, "Ghi chu"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_creator, DbType.AnsiStringFixedLength, "Nguoi tao"));
+
+
+        }
+
+        public override DataRow AddNew()
+        {
+            DataRow dr = base.AddNew();
+            // The transaction id string is written into the date column; the caller must set
+            // TranId before adding rows.
+            dr[fields_tran_days] = TranId;
+            // EndEdit commits the default value so it is in the row before the caller starts its
+            // own edit.
+            dr.EndEdit();
+            return dr;
+        }
+
+    }
+}

@@ -1,0 +1,20 @@
+using Newtonsoft.Json;
+using System.Collections.Generic;
+
+namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
+{
+    /// <summary>
+    /// One recognised object in a listen event, same shape as ObjectImage.
+    /// </summary>
+    public class ObjectListen
+    {
+        [JsonProperty("description")]
+        public string Description { get; set; }
+        [JsonProperty("embedding")]
+        public List<double> Embedding { get; set; }
+        [JsonProperty("locations")]
+        public List<int> Locations { get; set; }
+        [JsonProperty("profileId")]
+        public string ProfileId { get; set; }
+    }
+}

@@ -1,0 +1,310 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraTreeList;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utilities;
+using GARRERIA.HRMBusiness.PR;
+using GARRERIA.HRMUI.JobOfferManagement;
+using Resources;
+
+namespace GARRERIA.HRMUI.PR
+{
+	public partial class FrmPr_Employee_Salary : FrmDataEditList
+	{
+		public override void ConfigTreeList()
+		{
+			base.ConfigTreeList();
+			// The tree list is made editable, and the popup handler takes over the right-click so
+			// it opens the salary budget.
+			treeList.OptionsBehavior.Editable = true;
+			treeList.PopupMenuShowing += OnTreeListPopupMenuShowing;
+		}
+
+		private void GenerateSalaryData(object sender, EventArgs e)
+		{
+			waitDialog = new WaitDialogForm(StringTable.Get(60086), (string)base.GARRERIAMain.ResourceManager.GetString("String_MessWait", StringTable.Get(388176)), new Size(250, 75));
+			Stopwatch stopwatch = new Stopwatch();
+			Hashtable hashtable = new Hashtable();
+			try
+			{
+				stopwatch.Start();
+				// The copy runs only if this lock check passes, and the check fills lockStart and
+				// lockEnd by ref. Otherwise the user gets an error and nothing is written.
+				if (Pr_Sa_Lock.Check_Day_TimeSheet(base.GARRERIAMain, salaryDate, dayEnd, ref lockStart, ref lockEnd, Pr_Sa_Lock_Type.PR_SALARY + currentUserCode))
+				{
+					foreach (DataRow row2 in salaryBusiness.mPr_Employee_Salary_Config.DataTable.Rows)
+					{
+						if (row2["Macolumn"].ToString().Trim().Length > 0 && row2["NameColumn"].ToString().Trim().Length > 0)
+						{
+							// Hashtable.Add throws if two config rows share a Macolumn. The outer
+							// catch then reports it before any rows change.
+							hashtable.Add(row2["Macolumn"], row2["NameColumn"]);
+						}
+					}
+					Pr_Employee_Salary_Update_Day pr_Employee_Salary_Update_Day = new Pr_Employee_Salary_Update_Day(base.GARRERIAMain, IsUnicode: true);
+					DateTime month_From = lockStart;
+					ICollection keys = hashtable.Keys;
+					try
+					{
+						// This loads the stored daily rows for the locked period and user. The
+						// add, update and delete passes compare against these rows.
+						pr_Employee_Salary_Update_Day.LoadDataCondition(lockStart, lockEnd, currentUserCode);
+						// Clone copies the schema and the column set of the bound table, with no
+						// rows. Every column copied below must also exist in the view's source.
+						DataTable dataTable = base.DataObject.DataTable.Clone();
+						DataView dataView = new DataView(salaryBusiness.DataTable);
+						// Only lines with a non-zero TotalFee are copied. Stored rows for pairs
+						// that drop out here get deleted below.
+						dataView.RowFilter = "TotalFee<>0";
+						DataTable dataTable2 = dataTable;
+						// The key is Datetime_Work plus Pr_Sa_Lock_Code. If the filtered view
+						// holds two rows with the same pair, Rows.Add throws, the inner catch
+						// reports it, and nothing is saved.
+						DataColumn[] primaryKey = new DataColumn[2]
+						{
+							dataTable.Columns["Datetime_Work"],
+							dataTable.Columns["Pr_Sa_Lock_Code"]
+						};
+						dataTable2.PrimaryKey = primaryKey;
+						IEnumerator enumerator = dataView.GetEnumerator();
+						try
+						{
+							while (enumerator.MoveNext())
+							{
+								DataRowView dataRowView = (DataRowView)enumerator.Current;
+								DataRow dataRow = dataTable.NewRow();
+								foreach (DataColumn column in dataTable.Columns)
+								{
+									dataRow[column.ColumnName] = dataRowView[column.ColumnName];
+								}
+								dataRow.EndEdit();
+								dataTable.Rows.Add(dataRow);
+							}
+						}
+						finally
+						{
+							if (enumerator is IDisposable disposable)
+							{
+								disposable.Dispose();
+							}
+						}
+						DataTable dataTable3 = pr_Employee_Salary_Update_Day.DataTable;
+						DataColumn[] primaryKey2 = new DataColumn[2]
+						{
+							pr_Employee_Salary_Update_Day.DataTable.Columns["Datetime_Work"],
+							pr_Employee_Salary_Update_Day.DataTable.Columns["Pr_Sa_Lock_Code"]
+						};
+						// Rows.Find needs this key set on the target table. The key is the same
+						// pair used on dataTable, so the two sides match row for row.
+						dataTable3.PrimaryKey = primaryKey2;
+						IEnumerator enumerator2 = dataTable.Rows.GetEnumerator();
+						try
+						{
+							while (enumerator2.MoveNext())
+							{
+								DataRow dataRow2 = (DataRow)enumerator2.Current;
+								DataRow dataRow3 = pr_Employee_Salary_Update_Day.DataTable.Rows.Find(new object[2]
+								{
+									dataRow2["Datetime_Work"],
+									dataRow2["Pr_Sa_Lock_Code"]
+								});
+								if (dataRow3 == null)
+								{
+									DataRow dataRow4 = pr_Employee_Salary_Update_Day.AddNew();
+									dataRow4["Datetime_Work"] = dataRow2["Datetime_Work"].ToString();
+									dataRow4[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
+									dataRow4["Hr_Employee_ID"] = dataRow2["Hr_Employee_ID"].ToString();
+									dataRow4[StringTable.Get(3463)] = dataRow2[StringTable.Get(3463)].ToString();
+									dataRow4[StringTable.Get(3536)] = dataRow2[StringTable.Get(3536)].ToString();
+									dataRow4[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
+									// Salary_Day and Salary_Updated both take the start of the
+									// locked period, not the row's own work date.
+									dataRow4["Salary_Day"] = month_From;
+									dataRow4["Salary_Updated"] = month_From;
+									dataRow4["Pr_Sa_Lock_Code"] = dataRow2["Pr_Sa_Lock_Code"].ToString();
+									IEnumerator enumerator3 = keys.GetEnumerator();
+									try
+									{
+										while (enumerator3.MoveNext())
+										{
+											object current = enumerator3.Current;
+											// The hashtable keys are target column names in the
+											// daily table, and its values are source column names
+											// in the grid.
+											dataRow4[(string)current] = dataRow2[hashtable[current].ToString()];
+										}
+									}
+									finally
+									{
+										if (enumerator3 is IDisposable disposable2)
+										{
+											disposable2.Dispose();
+										}
+									}
+									dataRow2.EndEdit();
+								}
+								else
+								{
+									dataRow3["Datetime_Work"] = dataRow2["Datetime_Work"].ToString();
+									dataRow3[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
+									dataRow3["Hr_Employee_ID"] = dataRow2["Hr_Employee_ID"].ToString();
+									dataRow3[StringTable.Get(3463)] = dataRow2[StringTable.Get(3463)].ToString();
+									dataRow3[StringTable.Get(3536)] = dataRow2[StringTable.Get(3536)].ToString();
+									dataRow3[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
+									dataRow3["Salary_Day"] = month_From;
+									dataRow3["Salary_Updated"] = month_From;
+									dataRow3["Pr_Sa_Lock_Code"] = dataRow2["Pr_Sa_Lock_Code"].ToString();
+									IEnumerator enumerator4 = keys.GetEnumerator();
+									try
+									{
+										while (enumerator4.MoveNext())
+										{
+											object current2 = enumerator4.Current;
+											dataRow3[(string)current2] = dataRow2[hashtable[current2].ToString()];
+										}
+									}
+									finally
+									{
+										if (enumerator4 is IDisposable disposable3)
+										{
+											disposable3.Dispose();
+										}
+									}
+									dataRow3.EndEdit();
+								}
+							}
+						}
+						finally
+						{
+							if (enumerator2 is IDisposable disposable4)
+							{
+								disposable4.Dispose();
+							}
+						}
+						enumerator2 = pr_Employee_Salary_Update_Day.DataTable.Rows.GetEnumerator();
+						try
+						{
+							while (enumerator2.MoveNext())
+							{
+								DataRow dataRow5 = (DataRow)enumerator2.Current;
+								if (dataTable.Rows.Find(new object[2]
+								{
+									dataRow5["Datetime_Work"],
+									dataRow5["Pr_Sa_Lock_Code"]
+								}) == null)
+								{
+									// Only rows loaded from the store can reach this point,
+									// because rows added above all have a match in dataTable.
+									// Delete just marks those rows, so they stay in the collection
+									// and this loop keeps working.
+									dataRow5.Delete();
+								}
+							}
+						}
+						finally
+						{
+							if (enumerator2 is IDisposable disposable5)
+							{
+								disposable5.Dispose();
+							}
+						}
+						// One save writes all the adds, updates and deletes made above. A failure
+						// here lands in the inner catch, which shows the error.
+						pr_Employee_Salary_Update_Day.UpdateData();
+						waitDialog.Hide();
+						waitDialog.Dispose();
+						stopwatch.Stop();
+						string message = (string)base.GARRERIAMain.ResourceManager.GetString("String_MessTerm", StringTable.Get(388382));
+						string title = StringTable.Get(385808);
+						TimeSpan elapsed = stopwatch.Elapsed;
+						// The elapsed time covers everything from the lock check to the end of the
+						// save.
+						GARRERIAMessageBox.ShowInfoMessage(message + title + elapsed.ToString(StringTable.Get(385841)));
+					}
+					catch (Exception ex)
+					{
+						waitDialog.Hide();
+						waitDialog.Dispose();
+						stopwatch.Stop();
+						GARRERIAMessageBox.ShowErrorMessage(ex.Message);
+					}
+					return;
+				}
+				waitDialog.Hide();
+				waitDialog.Dispose();
+				stopwatch.Stop();
+				GARRERIAMessageBox.ShowErrorMessage(StringTable.Get(388415));
+			}
+			catch (Exception ex)
+			{
+				waitDialog.Hide();
+				waitDialog.Dispose();
+				stopwatch.Stop();
+				DialogResult dialogResult = MessageBox.Show(ex.Message);
+			}
+		}
+
+		private void SendSalaryMail(object sender, EventArgs e)
+		{
+			// Salary mail is only offered once the period is locked.
+			if (!salaryBusiness.Is_lock)
+			{
+				GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString("String_MessNoLock", StringTable.Get(388496)));
+				return;
+			}
+			new FrmType_SendMail_Salary(base.GARRERIAMain, currentUserCode, salaryDate, dayEnd).ShowDialog();
+		}
+
+		private void AttachJobFile(object sender, EventArgs e)
+		{
+			string text = StringTable.Get(388543);
+			string[] parts = new string[5]
+			{
+				currentUserCode,
+				"*",
+				salaryDate.ToString("dd/MM/yyyy"),
+				"*",
+				dayEnd.ToString("dd/MM/yyyy")
+			};
+			// The attachment key joins the user code and the period start and end dates with "*".
+			// The dates are formatted as two-digit day, two-digit month and four-digit year, and
+			// the joined text goes through PopulateString.
+			string key = text + Functions.PopulateString(string.Concat(parts));
+			new FrmJob_Tran_File_Attach(base.GARRERIAMain, "7e7c18af-6849-44e1-9868-20f35f63d556", key).ShowDialog();
+		}
+
+		private void OnTreeListPopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
+		{
+			DataRowView record = treeList.GetDataRecordByNode(treeList.FocusedNode) as DataRowView;
+			// With no focused node, or an empty employee ID, the error is shown instead of the
+			// budget form.
+			string text = record == null ? string.Empty : record["Hr_Employee_ID"].ToString();
+			if (string.IsNullOrEmpty(text))
+			{
+				GARRERIAMessageBox.ShowErrorMessage(((string)base.GARRERIAMain.ResourceManager.GetString("String_MessErrorUpdateSalary_Budget", StringTable.Get(388628))));
+			}
+			else
+			{
+				// The budget form always opens in locked mode for the focused employee and the
+				// current period.
+				new FrmPr_Bugdet_Salary_EditList(base.GARRERIAMain, salaryDate, dayEnd, currentUserCode, mIs_lock: true, text).ShowDialog(this);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,307 @@
+namespace GARRERIA.HRMUI.PR
+{
+    using DevExpress.Utils;
+    using GARRERIA.Base.Classes;
+    using GARRERIA.Base.Forms;
+    using GARRERIA.Base.Systems;
+    using GARRERIA.Base.Utilities;
+    using GARRERIA.HRMBusiness.PR;
+    using GARRERIA.HRMUI;
+    using GARRERIA.ShareBusiness;
+    using GARRERIA.Tools;
+    using System;
+    using System.Collections;
+    using System.Data;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public partial class FrmPr_Employee_Salary_Eva_N : FrmDataEditList
+    {
+        private void UpdateSalaryEvaClick(object sender, EventArgs e)
+        {
+            // A locked period is never changed; the user is told and nothing runs.
+            if (this.salaryEvaBusiness.Is_lock)
+            {
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("M055", "Số liệu đã khóa !!"));
+                return;
+            }
+            try
+            {
+                this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetString("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(0x150, 0x14E));
+                Stopwatch stopwatch = new Stopwatch();
+                stopwatch.Start();
+                DataRow row = null;
+                IEnumerator enumerator2 = this.salaryEvaBusiness.mPr_Employee_Salary_Config.DataTable.Rows.GetEnumerator();
+                try
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        string str;
+                        string[] strArray2;
+                        DataTable table2;
+                        DataRow current = (DataRow)enumerator2.Current;
+                        // Only fields whose code starts with "Exec:" or "HMAC:" and that have a
+                        // non-empty formula are refreshed; system fields (Is_system not 0) are
+                        // never touched here.
+                        if ((current["Field_Code"].ToString().StartsWith("Exec:") || current["Field_Code"].ToString().StartsWith("HMAC:")) && (current["Formula"].ToString().Length > 0))
+                        {
+                            if (Convert.ToInt16(current["Is_system"]) == 0)
+                            {
+                                str = current["Formula"].ToString().Trim();
+                                // A formula of the form "HMAC:Column" copies another column of the
+                                // same row instead of running a query; it must split into exactly
+                                // two parts and name an existing column, otherwise an error is
+                                // shown and the loop moves on to the next field.
+                                if (str.StartsWith("HMAC:"))
+                                {
+                                    string formula = str;
+                                    char[] separator = new char[1];
+                                    separator[0] = ':';
+                                    strArray2 = formula.Split(separator);
+                                    if (strArray2.Length == 2)
+                                    {
+                                        if (this.salaryEvaBusiness.DataTable.Columns.Contains(strArray2[1].Trim()))
+                                        {
+                                            IEnumerator enumerator5 = this.salaryEvaBusiness.DataTable.Rows.GetEnumerator();
+                                            try
+                                            {
+                                                while (enumerator5.MoveNext())
+                                                {
+                                                    DataRow row4 = (DataRow)enumerator5.Current;
+                                                    // Copies the value as it stands, with no type check,
+                                                    // so the source column must hold values the target
+                                                    // column can accept.
+                                                    row4[current["Field_Code"].ToString()] = row4[strArray2[1].Trim()];
+                                                    row4.EndEdit();
+                                                }
+                                            }
+                                            finally
+                                            {
+                                                IDisposable disposable2 = enumerator5 as IDisposable;
+                                                if (disposable2 != null)
+                                                {
+                                                    disposable2.Dispose();
+                                                }
+                                            }
+                                            continue;
+                                        }
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " chưa đúng cấu hình ", str));
+                                        continue;
+                                    }
+                                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " chưa đúng cấu hình ", str));
+                                    continue;
+                                }
+                                // The "@Company_id" placeholder is replaced with the period end
+                                // date and "@Division_list" with the period start date, both as
+                                // yyyyMMdd; for a period ending 31 March 2024 the first becomes
+                                // 20240331. Configured queries depend on this mapping, not on the
+                                // placeholder names.
+                                str = str.Replace("@Company_id", this.dayEnd.ToString("yyyyMMdd"));
+                                str = str.Replace("@Division_list", this.dayStart.ToString("yyyyMMdd"));
+                                string messageCode = string.Empty;
+                                DataTable table = Pr_Employee_Salary_Config.Execute_SQl_Column(base.GARRERIAMain, str, ref messageCode);
+                                // A query that fails or returns no rows only reports this field;
+                                // the remaining fields still run and earlier fields keep their new
+                                // values.
+                                if ((table == null) || (table.Rows.Count == 0))
+                                {
+                                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                    continue;
+                                }
+                                // The result's first column must be assignable to the target
+                                // column: strings accept text or numbers, decimals accept decimal
+                                // or double, doubles only double, Int32 accepts Int32 or Int64.
+                                // Other target types pass unchecked, and a mismatch skips only
+                                // this field.
+                                if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.String"))
+                                {
+                                    if (((table.Columns[0].DataType != Type.GetType("System.String")) && (table.Columns[0].DataType != Type.GetType("System.Char"))) && ((table.Columns[0].DataType != Type.GetType("System.Decimal")) && (table.Columns[0].DataType != Type.GetType("System.Double"))))
+                                    {
+                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp lệ: ", str);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        continue;
+                                    }
+                                }
+                                else if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.Decimal"))
+                                {
+                                    if ((table.Columns[0].DataType != Type.GetType("System.Decimal")) && (table.Columns[0].DataType != Type.GetType("System.Double")))
+                                    {
+                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp lý: ", str);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        continue;
+                                    }
+                                }
+                                else if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.Double"))
+                                {
+                                    if (table.Columns[0].DataType != Type.GetType("System.Double"))
+                                    {
+                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp: ", str);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        continue;
+                                    }
+                                }
+                                else if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.Int32"))
+                                {
+                                    if ((table.Columns[0].DataType != Type.GetType("System.Int32")) && (table.Columns[0].DataType != Type.GetType("System.Int64")))
+                                    {
+                                        messageCode = string.Concat("Dữ liệu cột [Return ] không hợp lệ: ", str);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        continue;
+                                    }
+                                }
+                                IEnumerator enumerator3 = this.salaryEvaBusiness.DataTable.Rows.GetEnumerator();
+                                try
+                                {
+                                    while (enumerator3.MoveNext())
+                                    {
+                                        DataRow row2 = (DataRow)enumerator3.Current;
+                                        // Deleted rows are skipped because reading a column of a
+                                        // deleted DataRow throws; the HMAC copy loop above has no
+                                        // such check.
+                                        if (row2.RowState != DataRowState.Deleted)
+                                        {
+                                            table2 = table;
+                                            object[] keys = new object[1];
+                                            keys[0] = row2["Employee_IDNumber"];
+                                            // Rows.Find needs a primary key on the returned table,
+                                            // so the query result is expected to be keyed by
+                                            // Employee_IDNumber; the first column, not the key,
+                                            // supplies the value.
+                                            row = table2.Rows.Find(keys);
+                                            if (row != null)
+                                            {
+                                                row2[current["Field_Code"].ToString()] = row[0];
+                                            }
+                                            else
+                                            {
+                                                // Employees missing from the query result get 0,
+                                                // even when the target column is a string, so an
+                                                // absent match never leaves the previous value in
+                                                // place.
+                                                row2[current["Field_Code"].ToString()] = 0;
+                                            }
+                                            row2.EndEdit();
+                                        }
+                                    }
+                                }
+                                finally
+                                {
+                                    IDisposable disposable3 = enumerator3 as IDisposable;
+                                    if (disposable3 != null)
+                                    {
+                                        disposable3.Dispose();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    IDisposable disposable = enumerator2 as IDisposable;
+                    if (disposable != null)
+                    {
+                        disposable.Dispose();
+                    }
+                }
+                // Column expressions are applied after all fields are filled, so derived columns
+                // see the refreshed values.
+                this.ApplyColumnExpressions();
+                this.waitDialog.Hide();
+                this.waitDialog.Dispose();
+                stopwatch.Stop();
+                string str2 = base.GARRERIAMain.ResourceManager.GetString("M247", "Thi hành thành công ");
+                string str3 = "Execute time: ";
+                TimeSpan elapsed = stopwatch.Elapsed;
+                // The elapsed time is shown as hh:mm:ss, so a run of 75 seconds reads 00:01:15;
+                // the hours field wraps after a day.
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(str2, str3, elapsed.ToString(@"hh\:mm\:ss")));
+            }
+            catch (Exception exception)
+            {
+                this.waitDialog.Hide();
+                this.waitDialog.Dispose();
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("M253", "Thi hành thất bại"));
+                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+            }
+        }
+
+        private void ReloadSalaryEvaClick(object sender, EventArgs e)
+        {
+            if (this.salaryEvaBusiness.Is_lock)
+            {
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("M055", "Số liệu đã khóa !!"));
+            }
+            else
+            {
+                // Reload only reapplies the column expressions, without running the configured
+                // queries or copies.
+                this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetString("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(300, 350));
+                Stopwatch stopwatch = new Stopwatch();
+                try
+                {
+                    stopwatch.Start();
+                    this.ApplyColumnExpressions();
+                    this.waitDialog.Hide();
+                    this.waitDialog.Dispose();
+                    stopwatch.Stop();
+                    string str = base.GARRERIAMain.ResourceManager.GetString("M247", "Thi hành thành công ");
+                    string str2 = "Execute time: ";
+                    TimeSpan elapsed = stopwatch.Elapsed;
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(str, str2, elapsed.ToString(@"hh\:mm\:ss")));
+                }
+                catch (Exception exception)
+                {
+                    this.waitDialog.Hide();
+                    this.waitDialog.Dispose();
+                    stopwatch.Stop();
+                    GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", base.GARRERIAMain.ResourceManager.GetString("M253", "Thi hành thất bại"), ", ", exception.Message));
+                }
+            }
+        }
+
+        private void HandleNoOpClick(object sender, EventArgs e)
+        {
+        }
+
+
+        public override void SaveLayout(GARRERIAMain ftsmain)
+        {
+            base.SaveLayout(ftsmain);
+            if (this.gridContextMenu != null)
+            {
+                ToolStripItem menu = null;
+                // Only every second menu item is saved, starting at index 0, and the flag passed
+                // is false for the first saved item and true for the rest.
+                for (int i = 0; i < this.gridContextMenu.Items.Count; i += 2)
+                {
+                    // The check reads the grid's own context menu, while the saved item comes from
+                    // gridContextMenu, so both menus are expected to list the same items in the
+                    // same order.
+                    if (this.grid.ContextMenuStrip.Items[i] != null)
+                    {
+                        menu = this.gridContextMenu.Items[i];
+                        // The item is cast to ToolStripMenuItem, so each saved position must hold
+                        // a menu item; a separator there would throw. Shortcut keys are saved only
+                        // as 0 for none and 1 for any.
+                        base.GARRERIAMain.GridManager.SaveMenuLayout(base.Name, "ccec830bbfb5ee9c1ea03ec12d94064ce", menu.Name, (i / 2) != 0, menu.Available, menu.Width, menu.ImageIndex, false, (((ToolStripMenuItem)menu).ShortcutKeys.ToString() == "None") ? 0 : 1, menu.Alignment, 0, "");
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// The designer components are released before the base form is disposed.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

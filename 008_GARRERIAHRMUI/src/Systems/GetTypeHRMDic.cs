@@ -1,0 +1,9 @@
+namespace GARRERIA.HRMUI.Systems
+{
+    public partial class GetTypeHRMDic
+    {
+        public GetTypeHRMDic()
+        {
+        }
+    }
+}

@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using DevExpress.XtraReports.UI;
+using GARRERIA.Base.Enums;
+using GARRERIA.Base;
+using GARRERIA.Base.Managers;
+using System.Web;
+using GARRERIA.HRMBusiness.HR;
+
+namespace GARRERIA.HRMUI.Systems
+{
+    public class Rpt_Template_Del_Active : GARRERIA.Base.Forms.TransactionOutput
+    {
+
+        #region Variables
+        string _keydevice;
+        string _userid;
+        DataSet _data;
+        bool _distinct;
+        private IContainer components;
+        #endregion
+        public Rpt_Template_Del_Active()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Fields must be set before LoadData runs, because it picks its query from _keydevice and
+        /// _userid. _data must exist before LoadDataSet fills it.
+        /// </summary>
+        public Rpt_Template_Del_Active(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, string keydevice, string userid)
+            : base(garreriaMain, null, null, tablename, filename, numberblank)
+        {
+            _keydevice = keydevice;
+            _userid = userid;
+            _data = new DataSet();
+            InitializeComponent();
+            LoadData();
+            SetDataSource();
+            SetParameter();
+        }
+
+        /// <summary>
+        /// _keydevice and _userid stay null here, so LoadData skips the per-user branch and uses
+        /// the _distinct flag instead.
+        /// </summary>
+        public Rpt_Template_Del_Active(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, bool distinct)
+            : base(garreriaMain, null, null, tablename, filename, numberblank)
+        {
+            _distinct = distinct;
+            _data = new DataSet();
+            InitializeComponent();
+            LoadData();
+            SetDataSource();
+            SetParameter();
+        }
+        /// <summary>
+        /// Runs at most one query. Both keys must be non-null to load one machine and user.
+        /// Otherwise rows load only when _distinct is true. With neither, _data stays empty and the
+        /// report prints no rows.
+        /// </summary>
+        public void LoadData()
+        {
+            string sqlSelect = string.Empty;
+            System.Data.Common.DbCommand dbCommand = null;
+            
+            if (_keydevice != null && _userid != null)
+            {
+               
+                sqlSelect = "HRM.usp_Rpt_Report_Del_Active";
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlSelect);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@USER", DbType.String, _userid);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@KEYDEVICE", DbType.String, _keydevice);
+                // Rows go into the table named tablename, which SetDataSource later binds as
+                // DataMember. The two names must match or the report binds to nothing.
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, _data, tablename);
+                // Return so the distinct query cannot run as well and add rows to the same table.
+                return;
+            }
+            
+            if (_distinct)
+            {
+                // DISTINCT is applied across every column, and TOP(100) has no ORDER BY, so which
+                // 100 rows come back is not fixed.
+                sqlSelect = "Select distinct top(100) * from Hr_Attend_Machine_Emp_Log ";
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlSelect);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, _data, tablename);
+            }
+
+            
+        }
+        /// <summary>
+        /// DataMember must be the same tablename that LoadData filled.
+        /// </summary>
+        public override void SetDataSource()
+        {
+            this.DataSource = _data;
+            this.DataMember = tablename;
+
+        }
+        /// <summary>
+        /// Each header field is read from SystemVars or built from today's date. Trim strips
+        /// padding from the stored values.
+        /// </summary>
+        protected override string GetParameter(string paraname)
+        {
+            switch (paraname)
+            {
+                case "@La":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["@La"]).ToString().Trim();
+
+                case "@Country":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Country"]).ToString().Trim();
+
+                case "@State":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["@State"]).ToString().Trim();
+
+                case "@Region":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["@Region"]).ToString().Trim();
+
+                case "@Counties":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Counties"]).ToString().Trim();
+
+                case "@Date":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Date"]).ToString().Trim();
+
+                case "@Time":
+                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Time"]).ToString().Trim();
+
+                case "@Username":
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["User"].ToString().Trim());
+
+                case "@Position":
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["User"].ToString().Trim(), System.DateTime.Today);
+                // Builds the date in words from message-manager words and today's numbers, each
+                // part separated by a space. On 5 March this gives "<day word> 5 <month word> 3
+                // <year word> <year>".
+                case "@Date_Company":
+                    string[] str1;
+                    str1 = new string[] {
+                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("ngày"),
+                        " ",
+                        DateTime.Today.Day.ToString(),
+                        " ",
+                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("tháng"),
+                        " ",
+                        DateTime.Today.Month.ToString(),
+                        " ",
+                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("năm"),
+                        " ",
+                        DateTime.Today.Year.ToString()
+                    };
+                    return string.Concat(str1);
+
+            }
+            // Any name without a case gets an empty string. That includes @CompanyCode and
+            // @CompanyName from the parameter list.
+            return "";
+        }
+
+        /// <summary>
+        /// Every name listed here is passed to GetParameter when the header fields are filled.
+        /// </summary>
+        public override ArrayList GetPrarameterList()
+        {
+            ArrayList list = new ArrayList();
+            list.Add("@La");
+            list.Add("@Country");
+            list.Add("@State");
+            list.Add("@Region");
+            list.Add("@Counties");
+            list.Add("@Date");
+            list.Add("@Time");
+            list.Add("@CompanyCode");
+            list.Add("@Date_Company");
+            list.Add("@CompanyName");
+            list.Add("@Username");
+            list.Add("@Position");
+            return list;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+        }
+    }
+}

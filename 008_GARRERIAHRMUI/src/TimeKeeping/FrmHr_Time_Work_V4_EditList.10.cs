@@ -1,0 +1,205 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Layout;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utilities;
+using GARRERIA.HRMBusiness.TimeKeeping;
+namespace GARRERIA.HRMUI.TimeKeeping
+{
+    public partial class FrmHr_Time_Work_V4_EditList : FrmDataEditList
+    {
+        private void ApplyColumnSettings()
+        {
+            IEnumerator enumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)this.grid.ViewGrid).Columns).GetEnumerator();
+            DevExpress.XtraGrid.Columns.GridColumn gridColumn;
+            try
+            {
+                while (enumerator.MoveNext())
+                {
+                    gridColumn = (DevExpress.XtraGrid.Columns.GridColumn)enumerator.Current;
+                    // Find needs the config table's primary key to be two columns matching ("NO",
+                    // field name) in that order. Columns without a matching row keep their current
+                    // tooltip, colour, edit flag and format, even after a reload.
+                    DataRow dataRow = timeWork.mHr_Time_Work_Config.DataTable.Rows.Find(new object[] { "NO", gridColumn.FieldName });
+                    if (dataRow != null)
+                    {
+                        string text = gridColumn.FieldName + "Tên cột" + gridColumn.Caption;
+                        if (dataRow["SORT_NO"].ToString().Trim().Length > 0)
+                        {
+                            text = text + "Thứ tự" + dataRow["SORT_NO"].ToString() + ". ";
+                        }
+                        if (gridColumn.UnboundExpression.ToString() != string.Empty)
+                        {
+                            string obj = gridColumn.UnboundExpression.ToString();
+                            IEnumerator enumerator2 = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)this.grid.ViewGrid).Columns).GetEnumerator();
+                            try
+                            {
+                                while (enumerator2.MoveNext())
+                                {
+                                    DevExpress.XtraGrid.Columns.GridColumn gridColumn2 = (DevExpress.XtraGrid.Columns.GridColumn)enumerator2.Current;
+                                    // Every column's field reference of the form "Cột <field> " is
+                                    // replaced by its caption, so the tooltip shows readable
+                                    // names. The pattern includes a trailing space, so a reference
+                                    // at the very end of the expression without one stays as
+                                    // written.
+                                    obj = obj.Replace("Cột " + gridColumn2.FieldName + " ", gridColumn2.Caption);
+                                }
+                            }
+                            finally
+                            {
+                                IDisposable disposable = enumerator2 as System.IDisposable;
+                                if (disposable != null)
+                                {
+                                    disposable.Dispose();
+                                }
+                            }
+
+                            text = text + "Diễn giải" + obj + ". ";
+                        }
+                        if (dataRow["DESCRIPTION"].ToString().Trim().Length > 0)
+                        {
+                            text = text + "Hướng dẫn sử dụng thông tin báo cáo" + dataRow["DESCRIPTION"].ToString();
+                        }
+                        gridColumn.ToolTip = text;
+                        if (dataRow["BACK_COLOR"].ToString() != string.Empty)
+                        {
+                            int BackColor;
+                            // A numeric BACK_COLOR is taken as a packed ARGB value, alpha in the
+                            // top byte. For example, 16711680 (0x00FF0000) has alpha 0 and gives a
+                            // fully transparent red. Any other text is passed to String2Color.
+                            if (int.TryParse(dataRow["BACK_COLOR"].ToString(), out BackColor))
+                            {
+                                Color clClolor = System.Drawing.Color.FromArgb(System.Convert.ToInt32(BackColor));
+                                gridColumn.AppearanceCell.BackColor = clClolor;
+                            }
+                            else
+                            {
+                                gridColumn.AppearanceCell.BackColor = Functions.String2Color((string)dataRow["BACK_COLOR"]);
+                            }
+                        }
+
+                        // Only columns named with the C_D prefix can be edited, and only when
+                        // their WORKDAY_OPTION is true. Every other configured column is made
+                        // read-only.
+                        if (gridColumn.Name == "PERSON_INFO" || gridColumn.FieldName == "PERSON_INFO" || (gridColumn.FieldName == "CREW_DESC"))
+                        {
+                            gridColumn.OptionsColumn.AllowEdit = false;
+                        }
+                        else if (gridColumn.Name.StartsWith("C_D"))
+                        {
+                            // Convert.ToBoolean throws on DBNull, so WORKDAY_OPTION must hold a
+                            // value for C_D columns.
+                            if (System.Convert.ToBoolean(dataRow["WORKDAY_OPTION"]))
+                            {
+                                gridColumn.OptionsColumn.AllowEdit = true;
+                            }
+                            else
+                            {
+                                gridColumn.OptionsColumn.AllowEdit = false;
+                            }
+                        }
+                        else
+                        {
+                            gridColumn.OptionsColumn.AllowEdit = false;
+                        }
+                        if (gridColumn.ColumnEdit.DisplayFormat.FormatType == FormatType.Numeric)
+                        {
+                            decimal Decimals = new decimal();
+                            // DECIMALS of 0 or below leaves Decimals at 0. For example, 2 gives
+                            // "n2" and -1 gives "n0".
+                            if (System.Convert.ToInt16(dataRow["DECIMALS"]) > 0)
+                            {
+                                Decimals = System.Convert.ToInt16(dataRow["DECIMALS"]);
+                            }
+                            DevExpress.XtraEditors.Repository.RepositoryItemTextEdit riTextEdit = gridColumn.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemTextEdit;
+                            // Display, edit and mask get the same pattern so editing shows the
+                            // same precision as display. BeginInit/EndInit applies the three
+                            // changes together.
+                            riTextEdit.BeginInit();
+                            riTextEdit.DisplayFormat.FormatString = "n" + Decimals.ToString();
+                            riTextEdit.EditFormat.FormatString = "n" + Decimals.ToString();
+                            riTextEdit.Mask.EditMask = "n" + Decimals.ToString();
+                            riTextEdit.EndInit();
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                IDisposable disposable = enumerator as System.IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
+        }
+        private void EditConfig(object sender, EventArgs e)
+        {
+            try
+            {
+                // When the period is locked, nothing is saved and the dialog is not opened.
+                if (timeWork.Check_LockData(dayStart))
+                {
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("ERR_LOCK_DATA", "Data is locked."));
+                }
+                else
+                {
+                    // Layout and pending config edits are written before the dialog opens, because
+                    // LoadData afterwards replaces the in-memory config table.
+                    SaveGridLayout();
+                    timeWork.mHr_Time_Work_Config.UpdateData();
+                    List<ItemCombobox> Columns = new List<ItemCombobox>();
+                    IEnumerator enumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)grid.ViewGrid).Columns).GetEnumerator();
+                    try
+                    {
+                        while (enumerator.MoveNext())
+                        {
+                            DevExpress.XtraGrid.Columns.GridColumn gridColumn = (DevExpress.XtraGrid.Columns.GridColumn)enumerator.Current;
+                            Columns.Add(new ItemCombobox(gridColumn.Name, gridColumn.Caption == string.Empty ? gridColumn.Name : gridColumn.Caption));
+                        }
+                    }
+                    finally
+                    {
+                        IDisposable disposable = enumerator as System.IDisposable;
+                        if (disposable != null)
+                        {
+                            disposable.Dispose();
+                        }
+                    }
+
+                    // The dialog result is not checked, so settings are reloaded and reapplied
+                    // even when the dialog is cancelled.
+                    DialogResult nRet = new FrmHr_Time_Work_Config_EditList(GARRERIAMain, Columns, Name.ToUpper(), employeeCode).ShowDialog(this);
+
+                    timeWork.mHr_Time_Work_Config.LoadData();
+                    ApplyColumnSettings();
+                }
+            }
+            catch (Exception Ex)
+            {
+                GARRERIAMain.ExceptionManager.ProcessException(Ex);
+            }
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using Support;
+using DevExpress.LookAndFeel;
+using GARRERIA.Base;
+using GARRERIA.Base.Helper;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utility;
+using GARRERIA.Tools.FileTools;
+using System.Data;
+
+namespace GARRERIA.ReportBase;
+
+public class Sys_Report_Config : Base.Classes.ObjectBase
+{
+    public string report_id;
+
+    public Sys_Report_Config(GARRERIAMain ftsmain, DataSet ds, string reportid) : base(ftsmain, ds, "Sys_Report_Config", true)
+    {
+        report_id = reportid;
+        // The base constructor runs before this body, so report_id is still null there; it is set
+        // before LoadFields so the load sees this report's id.
+        LoadFields();
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using GARRERIA.Base.Data;
+using GARRERIA.Base.Security;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Classes;
+using System.Data;
+
+namespace GARRERIA.ShareBusiness.Acc
+{
+    /// <summary>
+    /// Master list of asset operations.
+    /// </summary>
+    public class Dm_FA_Operation : ObjectBase
+    {
+        public Dm_FA_Operation(GARRERIAMain ftsmain)
+            : base(ftsmain, "dm_fa_operation")
+        {
+            this.LoadData();
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// Passing isempty as true skips reading rows but still declares the fields.
+        /// </summary>
+        public Dm_FA_Operation(GARRERIAMain ftsmain, bool isempty)
+            : base(ftsmain, "dm_fa_operation")
+        {
+            if (!isempty)
+            {
+                this.LoadData();
+            }
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// Uses the caller's DataSet and does not read rows here.
+        /// </summary>
+        public Dm_FA_Operation(GARRERIAMain ftsmain, DataSet ds)
+            : base(ftsmain, ds, "dm_fa_operation")
+        {
+            this.LoadFields();
+        }
+
+        #region Dm_FA_Operation Members
+
+        /// <summary>
+        /// FA_OPERATION_ID is the key field, and INC_DEC is stored as a boolean flag.
+        /// </summary>
+        public override void LoadFields()
+        {
+            FieldCollection = new System.Collections.Generic.List<FieldInfo>();
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_OPERATION_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_OPERATION_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INC_DEC", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
+        }
+
+        public override void SetRole()
+        {
+            // Ties this list to the DM_FA_OPERATION access right.
+            GARRERIAFunction = GARRERIAFunctionCollection.DM_FA_OPERATION;
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using GARRERIA.Base.Data;
+using GARRERIA.Base.Security;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Classes;
+using System.Data;
+using System.Collections.Generic;
+
+namespace GARRERIA.ShareBusiness.Acc
+{
+    /// <summary>
+    /// Master list of repair solutions. Its key column is FA_SOLUTION_ID, not a name built from the
+    /// class name.
+    /// </summary>
+    public class Dm_FA_Repair_Solution : ObjectBase 
+    {
+        public Dm_FA_Repair_Solution(GARRERIAMain ftsmain)
+            : base(ftsmain, "Dm_FA_Repair_Solution")
+        {
+            this.LoadData();
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// Passing isempty as true skips reading rows but still declares the fields.
+        /// </summary>
+        public Dm_FA_Repair_Solution(GARRERIAMain ftsmain, bool isempty)
+            : base(ftsmain, "Dm_FA_Repair_Solution")
+        {
+            if (!isempty)
+            {
+                this.LoadData();
+            }
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// Uses the caller's DataSet and does not read rows here.
+        /// </summary>
+        public Dm_FA_Repair_Solution(GARRERIAMain ftsmain, DataSet ds)
+            : base(ftsmain, ds, "Dm_FA_Repair_Solution")
+        {
+            this.LoadFields();
+        }
+
+        #region Dm_FA_Repair_Solution Members
+
+        /// <summary>
+        /// FA_SOLUTION_ID is the key field.
+        /// </summary>
+        public override void LoadFields()
+        {
+            FieldCollection = new System.Collections.Generic.List<FieldInfo>();
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_SOLUTION_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_SOLUTION_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
+        }
+
+        public override void SetRole()
+        {
+            // Ties this list to the DM_FA_REPAIR_SOLUTION access right.
+            GARRERIAFunction = GARRERIAFunctionCollection.DM_FA_REPAIR_SOLUTION;
+        }
+        #endregion
+
+    }
+}

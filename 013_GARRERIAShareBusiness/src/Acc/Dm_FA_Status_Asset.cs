@@ -1,0 +1,67 @@
+using System;
+using GARRERIA.Base.Data;
+using GARRERIA.Base.Security;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Classes;
+using System.Data;
+using System.Collections.Generic;
+
+namespace GARRERIA.ShareBusiness.Acc
+{
+    /// <summary>
+    /// Master list of asset status values, kept in a table separate from dm_fa_status.
+    /// </summary>
+    public class Dm_FA_Status_Asset : ObjectBase 
+    {
+        public Dm_FA_Status_Asset(GARRERIAMain ftsmain)
+            : base(ftsmain, "Dm_FA_Status_Asset")
+        {
+            this.LoadData();
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// Passing isempty as true skips reading rows but still declares the fields.
+        /// </summary>
+        public Dm_FA_Status_Asset(GARRERIAMain ftsmain, bool isempty)
+            : base(ftsmain, "Dm_FA_Status_Asset")
+        {
+            if (!isempty)
+            {
+                this.LoadData();
+            }
+            this.LoadFields();
+        }
+
+        /// <summary>
+        /// Uses the caller's DataSet and does not read rows here.
+        /// </summary>
+        public Dm_FA_Status_Asset(GARRERIAMain ftsmain, DataSet ds)
+            : base(ftsmain, ds, "Dm_FA_Status_Asset")
+        {
+            this.LoadFields();
+        }
+
+        #region Dm_FA_Status_Asset Members
+
+        /// <summary>
+        /// FA_STATUS_ASSET_ID is the key field.
+        /// </summary>
+        public override void LoadFields()
+        {
+            FieldCollection = new System.Collections.Generic.List<FieldInfo>();
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_STATUS_ASSET_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_STATUS_ASSET_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
+        }
+
+        public override void SetRole()
+        {
+            // Ties this list to the DM_FA_STATUS_ASSET access right.
+            GARRERIAFunction = GARRERIAFunctionCollection.DM_FA_STATUS_ASSET;
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Security;
+
+namespace GARRERIA.ShareBusiness.Acc
+{
+    #region CLASSES
+
+    /// <summary>
+    /// Keeps the item grades; each row holds a GradeID with status and creation details.
+    /// </summary>
+    public class Dm_Item_Grade : GARRERIA.Base.Classes.ObjectBase
+    {
+        #region MEMBERS & CONSTUCTORS
+        public Dm_Item_Grade(GARRERIA.Base.Systems.GARRERIAMain ftsmain) : base(ftsmain, "Dm_Item_Grade")
+        {
+            // This constructor loads the data before the field list is built.
+            LoadData();
+            LoadFields();
+        }
+
+        /// <summary>
+        /// When isempty is false nothing is loaded, so only the field list is set up.
+        /// </summary>
+        public Dm_Item_Grade(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "Dm_Item_Grade")
+        {
+            if (isempty == true)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        public Dm_Item_Grade(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, ds, "Dm_Item_Grade")
+        {
+            LoadFields();
+        }
+
+        #endregion
+        #region PARAMETERS
+        #endregion
+        #region FUNCTIONS
+        public override void LoadFields()
+        {
+            FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "RefID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "GradeID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtDate", DbType.DateTime, true));
+        }
+        /// <summary>
+        /// Set role for object
+        /// </summary>
+        public override void SetRole()
+        {
+			// The newer security check uses its own grade CRUD function; otherwise the older item
+			// grade function applies.
+			if (GARRERIAMain.IsCheckSecurityNew)
+			{
+				mMIRORIAFunction = MIRORIAFunctionCollection.CRUD_DM_ITEM_GRADE;
+			}
+			else
+			{
+				GARRERIAFunction = GARRERIAFunctionCollection.DM_ITEM_GRADE;
+			}
+        }
+        #endregion
+    }
+
+    #endregion
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Security;
+
+namespace GARRERIA.ShareBusiness.Acc
+{
+    #region CLASSES
+
+    /// <summary>
+    /// Keeps the item join types; each row holds a JoinTypeID with status and creation details.
+    /// </summary>
+    public class Dm_Item_Join : GARRERIA.Base.Classes.ObjectBase
+    {
+        #region MEMBERS & CONSTUCTORS
+        public Dm_Item_Join(GARRERIA.Base.Systems.GARRERIAMain ftsmain) : base(ftsmain, "Dm_Item_Join")
+        {
+            // This constructor loads the data before the field list is built.
+            LoadData();
+            LoadFields();
+        }
+
+        /// <summary>
+        /// When isempty is false nothing is loaded, so only the field list is set up.
+        /// </summary>
+        public Dm_Item_Join(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "Dm_Item_Join")
+        {
+            if (isempty == true)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        public Dm_Item_Join(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, ds, "Dm_Item_Join")
+        {
+            LoadFields();
+        }
+
+        #endregion
+        #region PARAMETERS
+        #endregion
+        #region FUNCTIONS
+        public override void LoadFields()
+        {
+            FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "RefID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "JoinTypeID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtDate", DbType.DateTime, true));
+        }
+        /// <summary>
+        /// Set role for object
+        /// </summary>
+        public override void SetRole()
+        {
+			// The newer security check uses its own join CRUD function; otherwise the older item
+			// join function applies.
+			if (GARRERIAMain.IsCheckSecurityNew)
+			{
+				mMIRORIAFunction = MIRORIAFunctionCollection.CRUD_DM_ITEM_JOIN;
+			}
+			else
+			{
+				GARRERIAFunction = GARRERIAFunctionCollection.DM_ITEM_JOIN;
+			}
+        }
+        #endregion
+    }
+
+    #endregion
+}

@@ -1,0 +1,71 @@
+using GARRERIA.Base.Systems;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using GARRERIA.Base.Controllers;
+
+namespace GARRERIA.ShareBusiness.Acc
+{
+	/// <summary>
+	/// Catalog record over item statuses. It declares four editable string fields and binds the
+	/// access right that guards editing.
+	/// </summary>
+	public class Dm_Item_Status : GARRERIA.Base.Classes.ObjectBase
+	{
+		#region " Constructors "
+
+		public Dm_Item_Status (GARRERIA.Base.Systems.GARRERIAMain ftsmain) : base(ftsmain, "Dm_Item_Status")
+		{
+			LoadData();
+			LoadFields();
+		}
+
+		/// <summary>
+		/// Rows are read only when isempty is true. Otherwise only the field list is declared.
+		/// </summary>
+		public Dm_Item_Status(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "Dm_Item_Status")
+		{
+			if (isempty == true)
+			{
+				LoadData();
+			}
+
+			LoadFields();
+		}
+
+         public Dm_Item_Status(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, ds, "Dm_Item_Status")
+		{
+			LoadFields();
+		}	
+		#endregion
+
+		#region " Functions - override "
+
+		public override void LoadFields()
+		{
+
+			this.FieldCollection = new List<FieldInfo>();
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "StatusID", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Cmt", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LockUserID", DbType.String, (0 != 0)));
+		}
+
+		public override void SetRole()
+		{
+			// The new security scheme takes the CRUD function. The older scheme takes the plain
+			// DM_ITEM_STATUS function. Exactly one is set.
+			if (this.GARRERIAMain.IsCheckSecurityNew == true)
+			{
+				this.mMIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunctionCollection.CRUD_DM_ITEM_STATUS;
+			}
+			else
+			{
+				this.GARRERIAFunction = GARRERIA.Base.Security.GARRERIAFunctionCollection.DM_ITEM_STATUS;
+			}
+		}
+		#endregion
+
+	}
+}

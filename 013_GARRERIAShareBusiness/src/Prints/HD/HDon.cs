@@ -1,0 +1,38 @@
+using GARRERIA.ShareBusiness.Prints.HD;
+
+namespace GARRERIA.ShareBusiness.Prints.HD
+{
+    /// <summary>
+    /// Invoice root: data plus an MCCQT element, both null until set.
+    /// </summary>
+    public class HDon
+    {
+        #region Khai báo biến
+        private DLHDon mDLHDon;
+        private MCCQT mMCCQT;
+        #endregion Khai báo biến
+        #region Khởi tạo
+        #endregion Khởi tạo
+        #region Public Function
+        /// <summary>
+        /// Shallow copy; DLHDon and MCCQT are shared.
+        /// </summary>
+        public HDon Copy()
+        {
+            return (HDon)this.MemberwiseClone();
+        }
+        #endregion Public Function
+        #region Public Properties
+        public DLHDon DLHDon
+        {
+            get { return this.mDLHDon; }
+            set { this.mDLHDon = value; }
+        }
+        public MCCQT MCCQT
+        {
+            get { return this.mMCCQT; }
+            set { this.mMCCQT = value; }
+        }
+        #endregion Public Function
+    }
+}

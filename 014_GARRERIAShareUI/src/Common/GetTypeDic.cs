@@ -1,0 +1,10 @@
+using GARRERIA.ShareBusiness.BanLiao;
+using System.Data.SqlTypes;
+
+namespace GARRERIA.ShareUI.Common
+{
+    public partial class GetTypeDic
+    {
+       
+    }
+}

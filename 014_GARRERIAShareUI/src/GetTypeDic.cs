@@ -1,0 +1,6 @@
+namespace GARRERIA.ShareUI {
+	namespace Common {
+		public partial class GetTypeDic {
+ 		}
+	}
+}

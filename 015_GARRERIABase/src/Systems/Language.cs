@@ -1,0 +1,25 @@
+using System;
+
+namespace GARRERIA.Base.Systems
+{
+	/// <summary>
+	/// Culture codes of the supported languages.
+	/// </summary>
+	public class Language
+	{
+        /// <summary>
+        /// Culture names in the form language-region; the fields are not readonly, so any code can
+        /// reassign them.
+        /// </summary>
+        public static String VN = "vi-VN";
+		public static String EN = "en-US";
+        public static String JP = "ja-JP";
+        public static String KR = "ko-KR";
+        public static String LAOS = "lo-LA";
+        public static String CN = "zh-CN";
+
+        public Language()
+		{
+		}
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Utilities;
+using GARRERIA.ReportBase;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.AccReport.Ledger
+{
+    [Serializable]
+    public class Rpt_Ctgs : GARRERIAReport
+    {
+        public Rpt_Ctgs(string ma_baocao, GARRERIAMain elbezaMain)
+            : base(ma_baocao, elbezaMain)
+        {
+        }
+
+        public override void CalculateReport()
+        {
+            string sql =
+                "select TRAN_ID,TRAN_NO,TRAN_DATE,REGISTER_NO,REGISTER_DATE,COMMENTS,DESCRIPTION,ACCOUNT_ID AS ACCOUNT_ID_DEBIT, ACCOUNT_ID_CONTRA AS ACCOUNT_ID_CREDIT, AMOUNT, AMOUNT_ORIG,AMOUNT_EXTRA,PR_DETAIL_ID AS PR_DETAIL_ID_DEBIT,'' AS PR_DETAIL_ID_CREDIT,PR_DETAIL_CLASS_ID AS PR_DETAIL_CLASS_ID_DEBIT,'' AS PR_DETAIL_CLASS_ID_CREDIT,JOB_ID AS JOB_ID_DEBIT,'' AS JOB_ID_CREDIT,JOB_CLASS_ID AS JOB_CLASS_ID_DEBIT,'' AS JOB_CLASS_ID_CREDIT,EXPENSE_ID AS EXPENSE_ID_DEBIT,'' AS EXPENSE_ID_CREDIT,EXPENSE_CLASS_ID AS EXPENSE_CLASS_ID_DEBIT,'' AS EXPENSE_CLASS_ID_CREDIT from LEDGER_VIEW where " + FilterString + " AND DEBIT_CREDIT='DEB'";
+
+            var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
+
+            sql =
+                "select TRAN_ID,TRAN_NO,TRAN_DATE,REGISTER_NO,REGISTER_DATE,COMMENTS,DESCRIPTION,ACCOUNT_ID_CONTRA AS ACCOUNT_ID_DEBIT, ACCOUNT_ID AS ACCOUNT_ID_CREDIT, AMOUNT, AMOUNT_ORIG,AMOUNT_EXTRA,'' AS PR_DETAIL_ID_DEBIT,PR_DETAIL_ID AS PR_DETAIL_ID_CREDIT,'' AS PR_DETAIL_CLASS_ID_DEBIT,PR_DETAIL_CLASS_ID AS PR_DETAIL_CLASS_ID_CREDIT,'' AS JOB_ID_DEBIT,JOB_ID AS JOB_ID_CREDIT,'' AS JOB_CLASS_ID_DEBIT,JOB_CLASS_ID AS JOB_CLASS_ID_CREDIT,'' AS EXPENSE_ID_DEBIT,EXPENSE_ID AS EXPENSE_ID_CREDIT,'' AS EXPENSE_CLASS_ID_DEBIT,EXPENSE_CLASS_ID AS EXPENSE_CLASS_ID_CREDIT from LEDGER_VIEW where " + FilterString + " AND DEBIT_CREDIT='CRD' AND ACCOUNT_ID_CONTRA = ''";
+
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
+        }
+    }
+}

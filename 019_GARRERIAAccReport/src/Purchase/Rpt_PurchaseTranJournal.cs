@@ -1,0 +1,55 @@
+using System.Data;
+using System.Data.Common;
+
+using GARRERIA.Base.Utilities;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Services;
+using GARRERIA.Base.Databases;
+using GARRERIA.Base.Forms.SearchForm;
+
+using GARRERIA.ShareBusiness;
+using GARRERIA.AccBusiness;
+using GARRERIA.ShareBusiness.Forms.SearchForm;
+using GARRERIA.ShareBusiness.Acc;
+
+using GARRERIA.ReportBase;
+using GARRERIA.AccReport.Ledger;
+using GARRERIA.ShareBusiness.Tran;
+
+namespace GARRERIA.AccReport.Purchase
+{
+    public class Rpt_PurchaseTranJournal : GARRERIAReport
+    {
+        #region "Constructor"
+
+        public Rpt_PurchaseTranJournal(string ma_baocao, GARRERIAMain ftsmaim)
+            : base(ma_baocao, ftsmaim)
+        {
+          
+        }
+
+        #endregion
+
+        #region "Public methods"
+
+        public override void CalculateReport()
+        {
+            string str = "SELECT P.* FROM PURCHASE_ALL_VIEW P WHERE " + FilterString + " AND tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + " AND tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd);
+            DbCommand command = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(str);
+            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(command, DataSet, Template_Table_Tmp);
+        }
+
+
+        public override void DrillDown(DataRow row)
+        {
+            if (Print_Style == "DETAIL")
+            {
+                GARRERIAMainForm.ApplicationMainWindow.ShowTransaction(row["TRAN_ID"].ToString(), row["PR_KEY_CTU"]);
+            }
+        }
+
+        #endregion
+
+    }
+}
